@@ -1,7 +1,6 @@
 using UnityEngine;
 using Sirenix.OdinInspector;
 using ElleLia.Core.Architecture.Data;
-using ElleLia.Core.Validation;
 using ElleLia.VF.Construction.Data;
 using ElleLia.VF.DateTime.Data;
 using ElleLia.VF.Items.Data;

@@ -1,5 +1,4 @@
 using ElleLia.Core.Animator.Data;
-using ElleLia.Core.Validation;
 using ElleLia.Utility;
 using Sirenix.OdinInspector;
 using UnityEngine;

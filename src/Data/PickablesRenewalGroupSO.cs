@@ -1,5 +1,4 @@
 using ElleLia.Core.Architecture.Data;
-using ElleLia.Core.Validation;
 using ElleLia.VF.DateTime.Data;
 using ElleLia.VF.Items.Data;
 using UnityEngine;

@@ -1,5 +1,3 @@
-using ElleLia.Core.Validation;
-using ElleLia.Systems.Save;
 using ElleLia.VF.LargeResources.Data;
 using Sirenix.OdinInspector;
 using Sirenix.Serialization;

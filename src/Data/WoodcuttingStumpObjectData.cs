@@ -7,7 +7,6 @@ using UnityEngine.VFX;
 using UnityEngine.Localization;
 using ElleLia.Core.Animator.Data;
 using ElleLia.VF.Items.Data;
-using ElleLia.Core.Animator.Helpers;
 using Event = AK.Wwise.Event;
 
 namespace ElleLia.VF.Extraction.Data

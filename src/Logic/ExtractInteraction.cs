@@ -2,7 +2,6 @@ using ElleLia.Core.Animator.Logic;
 using ElleLia.VF.Construction.Data;
 using ElleLia.VF.Interaction.Logic;
 using ElleLia.VF.Items.Inventory.Equipment.Logic;
-using ElleLia.VF.Items.Inventory.Items;
 using UnityEngine;
 
 namespace ElleLia.VF.Extraction.Logic

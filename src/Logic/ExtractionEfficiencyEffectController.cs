@@ -1,7 +1,7 @@
 using ElleLia.Core.Architecture.Data;
 using ElleLia.Core.Effects.Logic;
 using ElleLia.VF.Extraction.Data;
-using ElleLia.VF.Extraction.Data.ExtractionEfficiencyEffect;
+using static ElleLia.VF.Extraction.Data.ExtractionEfficiencyEffect;
 using ElleLia.Core.Effects.Data;
 
 namespace ElleLia.VF.Extraction.Logic

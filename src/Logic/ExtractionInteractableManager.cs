@@ -222,7 +222,7 @@ namespace ElleLia.VF.Extraction.Logic
 			return listenersAllow && !isBlocked;
 		}
 
-		public virtual bool TryCreateInteraction(IInteractionObjectManager p_instigator, RaycastHit p_hitData, out Interaction p_interaction)
+		public virtual bool TryCreateInteraction(IInteractionObjectManager p_instigator, RaycastHit p_hitData, out Interaction.Logic.Interaction p_interaction)
 		{
 			p_interaction = null;
 			IEquipmentObjectManager equipmentManager = p_instigator.Container.GetElement<IEquipmentObjectManager>(false);
@@ -272,10 +272,10 @@ namespace ElleLia.VF.Extraction.Logic
 			}
 			if (this.Config.ExtractionVfx != null)
 			{
-				Vector3 vfxDirection = ((this.Config.VfxSpawnType == VfxSpawnType.Floor) ? this.Container.GameObject.transform.up : this._interaction.RaycastHit.normal);
+				Vector3 vfxDirection = ((this.Config.VfxSpawnType == SpawnType.Pivot) ? this.Container.GameObject.transform.up : this._interaction.RaycastHit.normal);
 				// The impact VFX is offset 0.05 along the surface normal so it isn't buried in the
 				// mesh.
-				Vector3 position = ((this.Config.VfxSpawnType == VfxSpawnType.Floor) ? this.Container.GameObject.transform.position : (this._interaction.RaycastHit.point + vfxDirection.normalized * 0.05f));
+				Vector3 position = ((this.Config.VfxSpawnType == SpawnType.Pivot) ? this.Container.GameObject.transform.position : (this._interaction.RaycastHit.point + vfxDirection.normalized * 0.05f));
 				VisualizationUtils.SpawnVfx(this.Config.ExtractionVfx, position, vfxDirection, Vector3.one, 5f);
 			}
 			if (CHEAT_DEPOSIT_DESTROYER)

@@ -8,7 +8,7 @@ namespace ElleLia.VF.Extraction.Logic
     /// <summary>
     /// Woodcutting interaction state: the carried large resource and whether the object was cut.
     /// </summary>
-    internal class WoodcuttingInteraction : Interaction
+    internal class WoodcuttingInteraction : Interaction.Logic.Interaction
     {
         public ILargeResourceObjectManager LargeResourceObjectManager { get; set; }
 

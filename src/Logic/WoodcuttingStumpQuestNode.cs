@@ -1,5 +1,6 @@
 using System;
 using ElleLia.Core.Architecture.Data;
+using ElleLia.Core.Localization.Data;
 using ElleLia.Core.Quests.Logic;
 using ElleLia.Core.Save.Logic;
 using ElleLia.VF.Interaction.Logic;

@@ -1,0 +1,16 @@
+using System.Collections.Generic;
+using ElleLia.Core.Architecture.Data;
+using ElleLia.Core.Architecture.Logic;
+
+namespace ElleLia.Core.Effects.Logic
+{
+    /// <summary>
+    /// Applies effects in the scene through the controllers of their kinds.
+    /// </summary>
+    public interface IEffectsSceneManager : ILogicManager<ISceneContainer>
+    {
+        IReadOnlyList<IEffectsController> Controllers { get; }
+
+        void AddEffectsController(IEffectsController p_controller);
+    }
+}

@@ -1,0 +1,13 @@
+using ElleLia.Core.Architecture.Data;
+using ElleLia.Core.Architecture.Logic;
+
+namespace ElleLia.Core.Identification.Logic
+{
+    /// <summary>
+    /// Finds the scene's placed objects by their guid.
+    /// </summary>
+    public interface IGuidSceneManager : ILogicManager<ISceneContainer>
+    {
+        IObjectContainer ResolveGuid(string p_guid);
+    }
+}

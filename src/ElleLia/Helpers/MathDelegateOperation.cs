@@ -1,0 +1,11 @@
+namespace ElleLia.Helpers
+{
+    /// <summary>
+    /// How the results of a FloatDelegate's members are combined.
+    /// </summary>
+    public enum MathDelegateOperation
+    {
+        Plus,
+        Multiply
+    }
+}

@@ -1,0 +1,11 @@
+using ElleLia.VF.Interaction.Logic;
+
+namespace ElleLia.VF.LargeResources.Logic
+{
+    /// <summary>
+    /// A large resource lying in the world that the player can take into its hands.
+    /// </summary>
+    public interface ILargeResourceInteractableManager : IInteractableObjectManager
+    {
+    }
+}

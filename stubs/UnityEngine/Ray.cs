@@ -1,0 +1,18 @@
+// Stand-in for UnityEngine.Ray: the engine is not available here.
+namespace UnityEngine
+{
+    public struct Ray
+    {
+        public Ray(Vector3 origin, Vector3 direction)
+        {
+            this.origin = origin;
+            this.direction = direction.normalized;
+        }
+
+        public Vector3 origin { get; }
+
+        public Vector3 direction { get; }
+
+        public Vector3 GetPoint(float distance) => origin + direction * distance;
+    }
+}

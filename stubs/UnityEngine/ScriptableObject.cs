@@ -1,0 +1,18 @@
+// Stand-in for UnityEngine.ScriptableObject: the engine is not available here.
+using System;
+
+namespace UnityEngine
+{
+    public class ScriptableObject : Object
+    {
+        public static T CreateInstance<T>() where T : ScriptableObject => (T)CreateInstance(typeof(T));
+
+        public static ScriptableObject CreateInstance(Type type)
+        {
+            ScriptableObject instance = (ScriptableObject)Activator.CreateInstance(type, true);
+            instance.name ??= string.Empty;
+            Cloner.FillNullSerialized(instance);
+            return instance;
+        }
+    }
+}

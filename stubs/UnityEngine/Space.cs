@@ -1,0 +1,9 @@
+// Stand-in for UnityEngine.Space: the engine is not available here.
+namespace UnityEngine
+{
+    public enum Space
+    {
+        World,
+        Self
+    }
+}
