@@ -1,8 +1,15 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using ElleLia.Core.Architecture.Data;
+using ElleLia.VF.Interaction.Presentation;
+using ElleLia.VF.Items.Inventory.Equipment.Logic;
+using ElleLia.VF.Items.Inventory.Logic;
+using ElleLia.VF.LargeResources.Logic;
+using TMPro;
 using UnityEngine;
 using UnityEngine.InputSystem;
+using UnityEngine.UI;
 
 namespace Example
 {
@@ -43,11 +50,46 @@ namespace Example
                 case "look" when words.Length == 2:
                     Look(words[1]);
                     break;
+                case "equip" when words.Length > 1:
+                    Equip(p_line.Substring(p_line.IndexOf(' ') + 1).Trim());
+                    break;
                 default:
                     Console.WriteLine($"Unknown command: {p_line}");
                     break;
             }
+            Print();
             return true;
+        }
+
+        /// <summary>What the player would see: the prompt, the inventory, the hands.</summary>
+        public void Print()
+        {
+            var player = ProjectContainer.Current.Player;
+            var panel = SceneContainer.Active.GetElement<IInteractionPromptSceneManager>().ShownPanel;
+            if (panel != null)
+            {
+                var texts = panel.GetComponentsInChildren<TextMeshProUGUI>().Where(p_text => !string.IsNullOrEmpty(p_text.text))
+                    .Select(p_text => $"{p_text.name}: {p_text.text}");
+                var fills = panel.GetComponentsInChildren<Image>().Where(p_image => p_image.name.Contains("Fill"))
+                    .Select(p_image => p_image.fillAmount.ToString("0.00", CultureInfo.InvariantCulture));
+                Console.WriteLine($"  prompt: {string.Join(" | ", texts)} | fills {string.Join(" ", fills)}");
+            }
+            var stacks = player.GetElement<IInventoryObjectManager>().Stacks.Select(p_stack => $"{p_stack.Item.Name} x{p_stack.Amount}");
+            Console.WriteLine($"  inventory: {string.Join(", ", stacks)}");
+            Console.WriteLine($"  hand: {player.GetElement<IEquipmentPlayerManager>().GetItemInHand()?.Name ?? "empty"}" +
+                $"   carrying: {player.GetElement<ILargeResourceObjectManager>().CurrentType?.Name ?? "nothing"}");
+        }
+
+        private static void Equip(string p_item)
+        {
+            var player = ProjectContainer.Current.Player;
+            var stack = player.GetElement<IInventoryObjectManager>().Stacks
+                .FirstOrDefault(p_stack => string.Equals(p_stack.Item.Name, p_item, StringComparison.OrdinalIgnoreCase));
+            if (stack == null)
+                Console.WriteLine($"There is no {p_item} in the inventory.");
+            else
+                player.GetElement<IEquipmentPlayerManager>().EquipWithAnimation(stack);
+            Frames(World.FrameTime);
         }
 
         public static void Frames(float p_seconds)

@@ -1,4 +1,3 @@
-using System.Linq;
 using ElleLia.Core.Architecture.Data;
 using ElleLia.Core.Effects.Logic;
 using ElleLia.VF.Extraction.Logic;
@@ -14,12 +13,12 @@ namespace ElleLia.Tests
         [Fact]
         public void StartingTheExampleSceneInitializesTheSceneManagersThroughTheContainer()
         {
-            new Host();
+            var world = new Host().World;
             var scene = SceneContainer.Active;
 
             Assert.Contains(scene.GetElement<IEffectsSceneManager>().Controllers, p_controller => p_controller is ExtractionEfficiencyEffectController);
             Assert.NotNull(scene.GetElement<PickableSceneManager>(true).ChunksHolder);
-            Assert.Same(scene.Objects.Single().GameObject, scene.Project.Player.GameObject);
+            Assert.Same(world.Player, scene.Project.Player.GameObject);
         }
     }
 }

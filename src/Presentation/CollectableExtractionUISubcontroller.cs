@@ -106,6 +106,10 @@ namespace ElleLia.VF.Extraction.Presentation
             _inputTextSecondPart.text = _interactionDefinition.GetInteractionText(1);
             // Fill is reset so progress from the previous target does not carry over.
             _fillImage.fillAmount = 0;
+            // Disable unsubscribes the fill; each Setup subscribes it again, once.
+            var holdController = (HoldInputController)_interactionSceneManager.GetInputController(_interactionDefinition.Inputs[1]);
+            holdController.OnHoldProgress -= HoldProgressHandler;
+            holdController.OnHoldProgress += HoldProgressHandler;
             _isSetUp = true;
             var runtimeConfig =
                 extractionManager.Config.Stages.LastOrDefault().ExtractionLoot;
@@ -132,8 +136,8 @@ namespace ElleLia.VF.Extraction.Presentation
         }
 
         /// <summary>
-        /// Unsubscribes the handler added in Initialize, so after Disable the fill no longer tracks
-        /// the hold until Initialize runs again.
+        /// Unsubscribes the fill handler, so a hidden prompt no longer tracks the hold until the
+        /// next Setup.
         /// </summary>
         public void Disable()
         {

@@ -8,5 +8,10 @@ namespace ElleLia.Core.Animator.Logic
     public class AnimatorEvents
     {
         public event Action<string> OnAnimationEvent;
+
+        internal void Raise(string p_eventName)
+        {
+            OnAnimationEvent?.Invoke(p_eventName);
+        }
     }
 }

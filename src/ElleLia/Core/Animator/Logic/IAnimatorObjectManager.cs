@@ -11,6 +11,7 @@ namespace ElleLia.Core.Animator.Logic
     public interface IAnimatorObjectManager : ILogicManager<IObjectContainer>
     {
         AnimatorEvents Events { get; }
+        bool IsPlaying { get; }
 
         event Action<string> OnAnimationEnded;
 

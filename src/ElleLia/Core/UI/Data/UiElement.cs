@@ -1,4 +1,4 @@
-using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace ElleLia.Core.UI.Data
@@ -8,21 +8,42 @@ namespace ElleLia.Core.UI.Data
     /// </summary>
     public class UiElement : MonoBehaviour
     {
+        // An inactive part of the panel; its copies are placed beside it.
+        [SerializeField]
+        private GameObject _elementTemplate;
+
+        private readonly List<GameObject> _runtimeElements = new List<GameObject>();
+
         public RectTransform Transform => (RectTransform)transform;
 
         public T GetReference<T>(string p_name)
         {
-            throw new NotImplementedException();
+            foreach (Transform part in GetComponentsInChildren<Transform>(true))
+            {
+                if (part.name == p_name)
+                    return part.GetComponent<T>();
+            }
+            return default;
         }
 
         public Transform AddRuntimeElement()
         {
-            throw new NotImplementedException();
+            GameObject element = Instantiate(_elementTemplate, _elementTemplate.transform.parent);
+            element.SetActive(true);
+            _runtimeElements.Add(element);
+            return element.transform;
         }
 
         public void DestroyAllRuntimeElements()
         {
-            throw new NotImplementedException();
+            foreach (GameObject element in _runtimeElements)
+                Destroy(element);
+            _runtimeElements.Clear();
+        }
+
+        internal void SetElementTemplate(GameObject p_template)
+        {
+            _elementTemplate = p_template;
         }
     }
 }

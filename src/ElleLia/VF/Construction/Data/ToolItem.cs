@@ -1,3 +1,4 @@
+using ElleLia.Core.Architecture.Data;
 using ElleLia.VF.Items.Data;
 using UnityEngine;
 
@@ -8,10 +9,10 @@ namespace ElleLia.VF.Construction.Data
     /// </summary>
     public class ToolItem : Item
     {
-        public ToolItem(ToolSchemeSO p_scheme) : base(p_scheme)
+        public ToolItem(ToolSchemeSO p_scheme, ISceneContainer p_scene, string p_customName, int p_usedDurability) : base(p_scheme, p_scene, p_customName)
         {
             ToolScheme = p_scheme;
-            Durability = p_scheme.ToolData.MaxDurability;
+            Durability = Mathf.Max(0f, p_scheme.ToolData.MaxDurability - p_usedDurability);
         }
 
         public ToolSchemeSO ToolScheme { get; }

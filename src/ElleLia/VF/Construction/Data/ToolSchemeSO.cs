@@ -1,3 +1,4 @@
+using ElleLia.Core.Architecture.Data;
 using ElleLia.VF.Items.Data;
 using UnityEngine;
 
@@ -14,5 +15,10 @@ namespace ElleLia.VF.Construction.Data
 
         public ToolData ToolData => _toolData;
         public override ItemCategorySO Category => _toolData.Category;
+
+        protected override Item CreateItem(ISceneContainer p_scene, int p_usedDurability, string p_customName)
+        {
+            return new ToolItem(this, p_scene, p_customName, p_usedDurability);
+        }
     }
 }

@@ -4,7 +4,7 @@ using UnityEngine;
 namespace ElleLia.VF.Interaction.Logic
 {
     /// <summary>
-    /// The player's instigator: which input started the interaction and how.
+    /// The player's instigator: what it targets, which input started the interaction and how.
     /// </summary>
     public interface IInteractionPlayerManager : IInteractionObjectManager
     {
@@ -12,5 +12,6 @@ namespace ElleLia.VF.Interaction.Logic
         bool IsHolding { get; }
 
         event Action<IInteractableObjectManager, RaycastHit> OnStartInteraction;
+        event Action<IInteractableObjectManager, RaycastHit> OnTargetChanged;
     }
 }

@@ -16,6 +16,6 @@ namespace ElleLia.VF.Items.Data
 
         public ISceneContainer Scene { get; }
         public Item Item { get; }
-        public int Amount { get; }
+        public int Amount { get; internal set; }
     }
 }

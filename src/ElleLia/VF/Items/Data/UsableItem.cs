@@ -8,7 +8,7 @@ namespace ElleLia.VF.Items.Data
     /// </summary>
     public class UsableItem : Item
     {
-        public UsableItem(ItemSchemeSO p_scheme) : base(p_scheme)
+        public UsableItem(UsableItemSchemeSO p_scheme, ISceneContainer p_scene, string p_customName) : base(p_scheme, p_scene, p_customName)
         {
         }
 

@@ -1,4 +1,5 @@
 using ElleLia.VF.Interaction.Logic;
+using ElleLia.VF.LargeResources.Data;
 
 namespace ElleLia.VF.LargeResources.Logic
 {
@@ -7,5 +8,6 @@ namespace ElleLia.VF.LargeResources.Logic
     /// </summary>
     public interface ILargeResourceInteractableManager : IInteractableObjectManager
     {
+        LargeResourceTypeSO Type { get; }
     }
 }

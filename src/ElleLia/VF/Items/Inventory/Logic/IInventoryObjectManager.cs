@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using ElleLia.Core.Architecture.Data;
 using ElleLia.Core.Architecture.Logic;
 using ElleLia.VF.Items.Data;
@@ -9,9 +10,11 @@ namespace ElleLia.VF.Items.Inventory.Logic
     /// </summary>
     public interface IInventoryObjectManager : ILogicManager<IObjectContainer>
     {
+        IReadOnlyList<ItemStack> Stacks { get; }
+
         bool Add(ItemStack p_stack);
         bool Add(Item p_item);
-        void Remove(ItemSchemeSO p_scheme);
+        void Remove(ItemSchemeSO p_scheme, int p_amount = 1);
         bool HasItem(ItemSchemeSO p_scheme);
     }
 }
