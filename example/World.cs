@@ -35,7 +35,7 @@ namespace Example
     /// The content a scene and its assets would hold, created in the order Unity wakes a scene:
     /// project, scene, player, then the world objects.
     /// </summary>
-    public class World
+    public partial class World
     {
         public const float FrameTime = 0.02f;
         public const int TerrainLayer = 8;
@@ -63,8 +63,21 @@ namespace Example
             world.BuildGround();
             world.BuildRock();
             world.BuildBush();
+            world.BuildTrees();
+            world.BuildPickables();
+            world.BuildWater();
             return world;
         }
+
+        // Each job's content, in its own file.
+        partial void AddItems();
+        partial void AddDatabases(List<ScriptableObject> p_databases);
+        partial void AddProjectInstallers(List<ScriptableObjectInstaller> p_installers);
+        partial void AddSceneInstallers(List<ScriptableObjectInstaller> p_installers);
+        partial void AddPlayerParts();
+        partial void BuildTrees();
+        partial void BuildPickables();
+        partial void BuildWater();
 
         public ItemSchemeSO Item(string p_name) => _items.Find(p_item => p_item.Data.Name == p_name);
 
@@ -74,6 +87,7 @@ namespace Example
             _items.Add(Tool("Iron Pickaxe", 2, ToolData.Tier.Iron, _pickaxes));
             _items.Add(Scheme<ItemSchemeSO>("Stone", 3));
             _items.Add(Scheme<ItemSchemeSO>("Berries", 4));
+            AddItems();
 
             var interact = new InputAction("Interact", "<Keyboard>/e");
             var interactHold = new InputAction("Interact Hold", "<Keyboard>/e");
@@ -96,13 +110,16 @@ namespace Example
             var renewals = Make<PickablesRenewalDatabaseSO>("Renewals");
             renewals.Elements = new PickablesRenewalGroupSO[0];
 
-            var project = Inactive("Project");
-            Set(project.AddComponent<ProjectInstaller>(), "_databases", new List<ScriptableObject> { itemsDatabase, interactionsDatabase, renewals });
-            Set(project.GetComponent<ProjectInstaller>(), "_installers", new List<ScriptableObjectInstaller>
+            var databases = new List<ScriptableObject> { itemsDatabase, interactionsDatabase, renewals };
+            AddDatabases(databases);
+            var installers = new List<ScriptableObjectInstaller>
             {
                 Make<TimeProjectInstaller>("Time", "_config", Make<TimeProjectConfigSO>("Time Config", "_customTickSeconds", 1f)),
                 Make<AnimationProjectInstaller>("Animation", "_config", Make<AnimationProjectConfigSO>("Animation Config", "_defaultActionEvent", _actionEvent)),
-            });
+            };
+            AddProjectInstallers(installers);
+            var project = Inactive("Project");
+            Set(Set(project.AddComponent<ProjectInstaller>(), "_databases", databases), "_installers", installers);
             project.SetActive(true);
         }
 
@@ -114,8 +131,7 @@ namespace Example
                 "_extractEvent", Sound("Extract"), "_destroyEvent", Sound("Deposit_Destroyed"), "_pickEvent", Sound("Pick"));
             var interactionConfig = Make<InteractionSceneConfigSO>("Interaction Config", "_interactionAnimDefinition", Action("Strike", 1f));
 
-            var scene = Inactive("Scene");
-            Set(scene.AddComponent<SceneInstaller>(), "_installers", new List<ScriptableObjectInstaller>
+            var installers = new List<ScriptableObjectInstaller>
             {
                 Make<AudioSceneInstaller>("Audio"),
                 Make<EffectsSceneInstaller>("Effects"),
@@ -125,7 +141,10 @@ namespace Example
                 Make<InteractionPromptSceneInstaller>("Prompts"),
                 Make<ExtractionSceneInstaller>("Extraction", "_config", extractionConfig),
                 Make<PickableSceneInstaller>("Pickables", "_config", Make<PickableSceneConfigSO>("Pickables Config", "_pickUpEvent", Sound("Pick_Up"))),
-            });
+            };
+            AddSceneInstallers(installers);
+            var scene = Inactive("Scene");
+            Set(scene.AddComponent<SceneInstaller>(), "_installers", installers);
             scene.SetActive(true);
         }
 
@@ -145,6 +164,7 @@ namespace Example
             Set(Player.GetComponent<EquipmentObjectInstaller>(), "_handSlot", _hand);
             Set(Player.GetComponent<EquipmentObjectInstaller>(), "_equipAnimation", Action("Equip", 0.5f));
             Player.AddComponent<LargeResourceObjectInstaller>();
+            AddPlayerParts();
             View = new GameObject("View").transform;
             View.SetParent(Player.transform, false);
             View.localPosition = new Vector3(0f, 1.6f, 0f);
