@@ -5,6 +5,7 @@ using ElleLia.Core.Animator.Logic;
 using ElleLia.Core.Architecture.Data;
 using ElleLia.Core.Architecture.Logic;
 using ElleLia.Core.Audio.Logic;
+using ElleLia.Core.Detection.Logic;
 using ElleLia.Core.Effects.Logic;
 using ElleLia.Core.Time.Logic;
 using ElleLia.VF.Construction.Data;
@@ -22,6 +23,7 @@ using ElleLia.VF.Items.Inventory.Equipment.Data;
 using ElleLia.VF.Items.Inventory.Equipment.Logic;
 using ElleLia.VF.Items.Inventory.Logic;
 using ElleLia.VF.LargeResources.Logic;
+using ElleLia.VF.Settlement.Logic;
 using ElleLia.VF.Terrain.Chunks.Logic;
 using ElleLia.VF.Terrain.Data;
 using UnityEngine;
@@ -37,7 +39,7 @@ namespace Example
     /// </summary>
     public partial class World
     {
-        public const float FrameTime = 0.02f;
+        public const float FrameTime = 1f / 32f;
         public const int TerrainLayer = 8;
         public const float LookDistance = 1.5f;
 
@@ -69,16 +71,6 @@ namespace Example
             return world;
         }
 
-        // Each job's content, in its own file.
-        partial void AddItems();
-        partial void AddDatabases(List<ScriptableObject> p_databases);
-        partial void AddProjectInstallers(List<ScriptableObjectInstaller> p_installers);
-        partial void AddSceneInstallers(List<ScriptableObjectInstaller> p_installers);
-        partial void AddPlayerParts();
-        partial void BuildTrees();
-        partial void BuildPickables();
-        partial void BuildWater();
-
         public ItemSchemeSO Item(string p_name) => _items.Find(p_item => p_item.Data.Name == p_name);
 
         private void BuildProject()
@@ -87,7 +79,8 @@ namespace Example
             _items.Add(Tool("Iron Pickaxe", 2, ToolData.Tier.Iron, _pickaxes));
             _items.Add(Scheme<ItemSchemeSO>("Stone", 3));
             _items.Add(Scheme<ItemSchemeSO>("Berries", 4));
-            AddItems();
+            AddWaterItems();
+            AddPickableItems();
 
             var interact = new InputAction("Interact", "<Keyboard>/e");
             var interactHold = new InputAction("Interact Hold", "<Keyboard>/e");
@@ -108,16 +101,14 @@ namespace Example
             var interactionsDatabase = Make<InteractionsDatabaseSO>("Interactions");
             interactionsDatabase.Elements = _interactions.ToArray();
             var renewals = Make<PickablesRenewalDatabaseSO>("Renewals");
-            renewals.Elements = new PickablesRenewalGroupSO[0];
+            renewals.Elements = RenewalGroups();
 
-            var databases = new List<ScriptableObject> { itemsDatabase, interactionsDatabase, renewals };
-            AddDatabases(databases);
+            var databases = new List<ScriptableObject> { itemsDatabase, interactionsDatabase, renewals, EffectsDatabase() };
             var installers = new List<ScriptableObjectInstaller>
             {
                 Make<TimeProjectInstaller>("Time", "_config", Make<TimeProjectConfigSO>("Time Config", "_customTickSeconds", 1f)),
                 Make<AnimationProjectInstaller>("Animation", "_config", Make<AnimationProjectConfigSO>("Animation Config", "_defaultActionEvent", _actionEvent)),
             };
-            AddProjectInstallers(installers);
             var project = Inactive("Project");
             Set(Set(project.AddComponent<ProjectInstaller>(), "_databases", databases), "_installers", installers);
             project.SetActive(true);
@@ -136,13 +127,13 @@ namespace Example
                 Make<AudioSceneInstaller>("Audio"),
                 Make<EffectsSceneInstaller>("Effects"),
                 Make<ChunksSceneInstaller>("Chunks", "_config", chunksConfig),
+                Make<DetectionSceneInstaller>("Detection"),
                 Make<DateTimeSceneInstaller>("Date Time", "_config", Make<DateTimeSceneConfigSO>("Date Time Config", "_gameMinutesPerSecond", 1f)),
                 Make<InteractionSceneInstaller>("Interaction", "_config", interactionConfig),
                 Make<InteractionPromptSceneInstaller>("Prompts"),
                 Make<ExtractionSceneInstaller>("Extraction", "_config", extractionConfig),
                 Make<PickableSceneInstaller>("Pickables", "_config", Make<PickableSceneConfigSO>("Pickables Config", "_pickUpEvent", Sound("Pick_Up"))),
             };
-            AddSceneInstallers(installers);
             var scene = Inactive("Scene");
             Set(scene.AddComponent<SceneInstaller>(), "_installers", installers);
             scene.SetActive(true);
@@ -159,12 +150,13 @@ namespace Example
             Set(Player.GetComponent<InventoryObjectInstaller>(), "_startingItems", new[]
             {
                 Make<InventoryStartingItem>("_scheme", Item("Stone Pickaxe")), Make<InventoryStartingItem>("_scheme", Item("Iron Pickaxe")),
+                Make<InventoryStartingItem>("_scheme", Item("Axe")), Make<InventoryStartingItem>("_scheme", Item("Waterskin")),
             });
             Set(Player.AddComponent<EquipmentObjectInstaller>(), "_slotDefinitions", new[] { _hand });
             Set(Player.GetComponent<EquipmentObjectInstaller>(), "_handSlot", _hand);
             Set(Player.GetComponent<EquipmentObjectInstaller>(), "_equipAnimation", Action("Equip", 0.5f));
             Player.AddComponent<LargeResourceObjectInstaller>();
-            AddPlayerParts();
+            Player.AddComponent<WorkStationUserPlayerInstaller>();
             View = new GameObject("View").transform;
             View.SetParent(Player.transform, false);
             View.localPosition = new Vector3(0f, 1.6f, 0f);

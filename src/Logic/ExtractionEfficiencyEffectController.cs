@@ -34,7 +34,7 @@ namespace ElleLia.VF.Extraction.Logic
         }
 
         /// <summary>
-        /// Returns an additive bonus, not a multiplier: the scene manager adds 1 to the sum. Only
+        /// Returns the effect's multiplier less 1, since the scene manager adds 1 to the sum. Only
         /// the first effect data whose container matches the extraction's instigator counts, so
         /// stacked effects on one instigator do not add up here.
         /// </summary>
@@ -49,7 +49,7 @@ namespace ElleLia.VF.Extraction.Logic
                 // skipped and 0 is returned.
                 if(p_extractionManager.Extraction != null && data.Container == p_extractionManager.Extraction.Instigator.Container)
                 {
-                    return data.Params.SpeedModifier;
+                    return data.Params.SpeedModifier - 1;
                 }
             }
             

@@ -162,10 +162,10 @@ namespace ElleLia.VF.Extraction.Logic
             var itemToAdd = CreateItemStack();
             var successful = instigatorInventory.Add(itemToAdd);
             var equipment = _pickingInteraction.InstigatorInventory.Container.GetElement<IEquipmentPlayerManager>(false);
-            if (equipment != null)
+            if (successful && equipment != null)
             {
-                // A picked tool is equipped only into an empty hand, and this check runs even when
-                // the inventory add failed.
+                // A picked tool is equipped only into an empty hand, and only once it is in the
+                // inventory.
                 if (itemToAdd.Item is ToolItem && equipment.GetItemInHand() == null)
                     equipment.EquipWithAnimation(itemToAdd);
             }

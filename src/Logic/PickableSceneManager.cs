@@ -153,9 +153,11 @@ namespace ElleLia.VF.Extraction.Logic
                 return;
             }
 
-            // The new pickable registers with a chunk during its own initialization, before it is
-            // moved here, so its chunk comes from the spawn position.
+            // The new pickable registered with the chunk of its spawn position during its own
+            // initialization, so it registers again with the chunk of its place.
+            RemovePickable(pickable);
             pickable.Container.GameObject.transform.SetPositionAndRotation(p_renewalData.Position, Quaternion.Euler(p_renewalData.Rotation));
+            AddPickable(pickable);
         }
 
         public void ActivateChunks(int2[] p_chunksIndexes)

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using ElleLia.Core.Architecture.Data;
 using ElleLia.Core.Architecture.Logic;
 
@@ -10,5 +11,6 @@ namespace ElleLia.Core.Detection.Logic
     {
         void AddDetectableElement<T>(T p_element);
         void RemoveDetectableElement<T>(T p_element);
+        IReadOnlyList<T> GetDetectableElements<T>();
     }
 }

@@ -1,3 +1,4 @@
+using ElleLia.Core.Architecture.Data;
 using ElleLia.Core.Save.Logic;
 
 namespace ElleLia.Core.Effects.Data
@@ -8,6 +9,8 @@ namespace ElleLia.Core.Effects.Data
     /// </summary>
     public interface ICondition
     {
+        void Start(ISceneContainer p_scene);
+        bool HasEnded(ISceneContainer p_scene);
         void Save(ISaveRegisterController p_register);
         void Load(ILoadRegisterController p_register);
     }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using ElleLia.Core.Architecture.Data;
 using ElleLia.Core.Effects.Data;
 
@@ -14,6 +15,7 @@ namespace ElleLia.Core.Effects.Logic
         protected List<TData> _datas = new List<TData>();
 
         public TDefinition Definition { get; }
+        public IEnumerable<IEffectData> Datas => _datas.Cast<IEffectData>();
 
         protected EffectsController()
         {
@@ -24,6 +26,22 @@ namespace ElleLia.Core.Effects.Logic
             Definition = p_definition;
         }
 
+        // A controller made without a definition takes every definition of its type.
+        public bool Controls(EffectDefinitionSO p_definition)
+        {
+            return p_definition is TDefinition;
+        }
+
         public abstract IEffectData CreateEffectData(IObjectContainer p_container, ICondition[] p_conditions, IEffectParameters p_effectParameters);
+
+        public void AddEffectData(IEffectData p_data)
+        {
+            _datas.Add((TData)p_data);
+        }
+
+        public void RemoveEffectData(IEffectData p_data)
+        {
+            _datas.Remove((TData)p_data);
+        }
     }
 }

@@ -1,13 +1,17 @@
 using System.Collections.Generic;
+using System.Linq;
 using ElleLia.Core.Architecture.Data;
 using ElleLia.Core.Architecture.Logic;
+using ElleLia.Core.Effects.Data;
+using Zenject;
 
 namespace ElleLia.Core.Effects.Logic
 {
     /// <summary>
-    /// Holds the scene's effects controllers, which the managers of each effect kind add.
+    /// Holds the scene's effects controllers, which the managers of each effect kind add; applies
+    /// effects through them and removes each effect once one of its conditions has ended.
     /// </summary>
-    public class EffectsSceneManager : LogicManager<ISceneContainer>, IEffectsSceneManager
+    public class EffectsSceneManager : LogicManager<ISceneContainer>, IEffectsSceneManager, ITickable
     {
         private readonly List<IEffectsController> _controllers = new List<IEffectsController>();
 
@@ -20,6 +24,29 @@ namespace ElleLia.Core.Effects.Logic
         public void AddEffectsController(IEffectsController p_controller)
         {
             _controllers.Add(p_controller);
+        }
+
+        // The parameters are copied, so modifying the applied effect leaves the source's untouched.
+        public IEffectData ApplyEffect(EffectDefinitionSO p_definition, IEffectParameters p_parameters, ICondition[] p_conditions, IObjectContainer p_container)
+        {
+            var controller = _controllers.First(p_controller => p_controller.Controls(p_definition));
+            foreach (var condition in p_conditions)
+                condition.Start(Container);
+            var data = controller.CreateEffectData(p_container, p_conditions, p_parameters.Copy());
+            controller.AddEffectData(data);
+            return data;
+        }
+
+        public void Tick()
+        {
+            foreach (var controller in _controllers)
+            {
+                foreach (var data in controller.Datas.ToArray())
+                {
+                    if (data.Conditions.Any(p_condition => p_condition.HasEnded(Container)))
+                        controller.RemoveEffectData(data);
+                }
+            }
         }
     }
 }

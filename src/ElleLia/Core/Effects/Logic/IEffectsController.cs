@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using ElleLia.Core.Architecture.Data;
 using ElleLia.Core.Effects.Data;
 
@@ -8,6 +9,11 @@ namespace ElleLia.Core.Effects.Logic
     /// </summary>
     public interface IEffectsController
     {
+        IEnumerable<IEffectData> Datas { get; }
+
+        bool Controls(EffectDefinitionSO p_definition);
         IEffectData CreateEffectData(IObjectContainer p_container, ICondition[] p_conditions, IEffectParameters p_effectParameters);
+        void AddEffectData(IEffectData p_data);
+        void RemoveEffectData(IEffectData p_data);
     }
 }

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using ElleLia.Core.Architecture.Data;
 using ElleLia.Core.Architecture.Logic;
+using ElleLia.Core.Effects.Data;
 
 namespace ElleLia.Core.Effects.Logic
 {
@@ -12,5 +13,6 @@ namespace ElleLia.Core.Effects.Logic
         IReadOnlyList<IEffectsController> Controllers { get; }
 
         void AddEffectsController(IEffectsController p_controller);
+        IEffectData ApplyEffect(EffectDefinitionSO p_definition, IEffectParameters p_parameters, ICondition[] p_conditions, IObjectContainer p_container);
     }
 }

@@ -1,14 +1,17 @@
 using System;
 using ElleLia.Core.Architecture.Data;
 using ElleLia.Core.Architecture.Logic;
+using ElleLia.Core.Detection.Logic;
+using ElleLia.VF.Extraction.Logic;
 using ElleLia.VF.Interaction.Data;
 using UnityEngine;
 
 namespace ElleLia.VF.Interaction.Logic
 {
     /// <summary>
-    /// The player's instigator: targets the interactable in front of its view each frame and
-    /// starts one interaction at a time when an input of the target's definition fires.
+    /// The player's instigator: targets the interactable in front of its view each frame, else the
+    /// nearest pickable within reach ahead of the player, and starts one interaction at a time
+    /// when an input of the target's definition fires.
     /// </summary>
     public class InteractionPlayerManager : LogicManager<IObjectContainer>, IInteractionPlayerManager
     {
@@ -19,6 +22,7 @@ namespace ElleLia.VF.Interaction.Logic
         public event Action<IInteractableObjectManager, RaycastHit> OnTargetChanged;
 
         private readonly IInteractionSceneManager _sceneManager;
+        private readonly IDetectionSceneManager _detection;
         private readonly Transform _view;
         private IInteractableObjectManager _target;
         private RaycastHit _hit;
@@ -27,6 +31,7 @@ namespace ElleLia.VF.Interaction.Logic
         public InteractionPlayerManager(IObjectContainer p_container) : base(p_container)
         {
             _sceneManager = p_container.Scene.GetElement<IInteractionSceneManager>(true);
+            _detection = p_container.Scene.GetElement<IDetectionSceneManager>(true);
             _view = p_container.GameObject.transform;
             foreach (Transform child in p_container.GameObject.transform)
             {
@@ -67,12 +72,32 @@ namespace ElleLia.VF.Interaction.Logic
                 if (target != null && !target.CanBeSelected)
                     target = null;
             }
+            if (target == null)
+                target = FindNearestPickable();
 
             if (target == _target)
                 return;
 
             _target = target;
             OnTargetChanged?.Invoke(target, _hit);
+        }
+
+        private IInteractableObjectManager FindNearestPickable()
+        {
+            IInteractableObjectManager nearest = null;
+            var player = Container.GameObject.transform;
+            var nearestDistance = _sceneManager.Config.ReachDistance;
+            foreach (var pickable in _detection.GetDetectableElements<IPickableObjectManager>())
+            {
+                var offset = pickable.DetectableTransform.position - player.position;
+                if (pickable.CanBeSelected && Vector3.Dot(offset, player.forward) > 0f && offset.magnitude <= nearestDistance)
+                {
+                    nearest = pickable;
+                    nearestDistance = offset.magnitude;
+                }
+            }
+
+            return nearest;
         }
 
         private void InputFiredHandler(InteractionDefinitionSO p_definition, int p_commandIndex, bool p_isHold)

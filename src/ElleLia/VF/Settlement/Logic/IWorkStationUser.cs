@@ -8,5 +8,6 @@ namespace ElleLia.VF.Settlement.Logic
     /// </summary>
     public interface IWorkStationUser : ILogicManager<IObjectContainer>
     {
+        void Use(WorkStationStageManager p_station);
     }
 }

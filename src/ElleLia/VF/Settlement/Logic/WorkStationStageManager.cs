@@ -14,6 +14,8 @@ namespace ElleLia.VF.Settlement.Logic
     /// </summary>
     public abstract class WorkStationStageManager : LogicManager<IObjectContainer>, IInteractableObjectManager
     {
+        private Interaction.Logic.Interaction _interaction;
+
         protected WorkStationStageManager(IObjectContainer p_container, WorkStationStageConfigSO p_config, WorkStationStageData p_stageData) : base(p_container)
         {
             Config = p_config;
@@ -38,22 +40,43 @@ namespace ElleLia.VF.Settlement.Logic
 
         public bool TryCreateInteraction(IInteractionObjectManager p_instigator, RaycastHit p_hitData, out Interaction.Logic.Interaction p_interaction)
         {
-            throw new NotImplementedException();
+            p_interaction = null;
+            if (User != null || p_instigator.Container.GetElement<IWorkStationUser>() == null)
+                return false;
+
+            _interaction = new Interaction.Logic.Interaction(p_instigator, this);
+            p_interaction = _interaction;
+            return true;
         }
 
         public void AssignToInteraction()
         {
-            throw new NotImplementedException();
+            _interaction.OnStartInteraction += StartProcess;
+        }
+
+        internal void Tick()
+        {
+            if (User != null)
+                OnTick();
         }
 
         protected void ExitInteraction()
         {
-            throw new NotImplementedException();
+            _interaction.FinishInteraction();
+            _interaction = null;
         }
 
         protected void ExitProcess()
         {
-            throw new NotImplementedException();
+            User = null;
+        }
+
+        private void StartProcess()
+        {
+            _interaction.OnStartInteraction -= StartProcess;
+            User = _interaction.Instigator.Container.GetElement<IWorkStationUser>();
+            OnProcess();
+            User.Use(this);
         }
 
         protected virtual void OnInitialized()
