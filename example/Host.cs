@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.Linq;
 using ElleLia.Core.Architecture.Data;
+using ElleLia.Core.Quests.Logic;
 using ElleLia.VF.Interaction.Presentation;
 using ElleLia.VF.Items.Inventory.Equipment.Logic;
 using ElleLia.VF.Items.Inventory.Logic;
@@ -78,6 +79,8 @@ namespace Example
             Console.WriteLine($"  inventory: {string.Join(", ", stacks)}");
             Console.WriteLine($"  hand: {player.GetElement<IEquipmentPlayerManager>().GetItemInHand()?.Name ?? "empty"}" +
                 $"   carrying: {player.GetElement<ILargeResourceObjectManager>().CurrentType?.Name ?? "nothing"}");
+            foreach (var node in player.GetElement<QuestsPlayerManager>().ActiveNodes)
+                Console.WriteLine($"  quest: {node.GetObjectiveText()}");
         }
 
         private static void Equip(string p_item)

@@ -6,6 +6,7 @@ using ElleLia.VF.DateTime.Data;
 using ElleLia.VF.Extraction.Data;
 using ElleLia.VF.Extraction.Logic;
 using ElleLia.VF.Items.Data;
+using ElleLia.VF.LargeResources.Logic;
 using UnityEngine;
 using static Example.Serialized;
 
@@ -29,6 +30,9 @@ namespace Example
             log.AddComponent<Renderer>().bounds = new Bounds(Vector3.zero, new Vector3(0.4f, 0.4f, LogLength));
             Box(log, Vector3.zero, new Vector3(0.4f, 0.4f, LogLength));
             log.AddComponent<Lookable>().Key = "log";
+            log.AddComponent<ObjectInstaller>();
+            Set(log.AddComponent<LargeResourceInteractableInstaller>(), "_type", _logType);
+            _log = log;
 
             var fallenConfig = TreeGroup("Fallen Tree", 14, Stage(3), "_isRegenerable", false, "_logPrefab", log, "_logsSubtraction", 1);
             var fallenTree = Extractable<FallenTreeInteractableInstaller>("Fallen Tree", "fallen", fallenConfig,
@@ -66,12 +70,16 @@ namespace Example
             return prefab;
         }
 
-        /// <summary>Lets `look` find an object spawned at run time, as the player would see it.</summary>
+        /// <summary>Lets `look` find an object spawned at run time, the first one still there.</summary>
         private class Lookable : MonoBehaviour
         {
             public string Key;
 
-            private void Awake() => s_world.Objects[Key] = gameObject;
+            private void Awake()
+            {
+                if (!s_world.Objects.TryGetValue(Key, out var seen) || seen == null)
+                    s_world.Objects[Key] = gameObject;
+            }
         }
     }
 }

@@ -7,6 +7,7 @@ using ElleLia.Core.Architecture.Logic;
 using ElleLia.Core.Audio.Logic;
 using ElleLia.Core.Detection.Logic;
 using ElleLia.Core.Effects.Logic;
+using ElleLia.Core.Identification.Logic;
 using ElleLia.Core.Time.Logic;
 using ElleLia.VF.Construction.Data;
 using ElleLia.VF.DateTime.Data;
@@ -68,6 +69,8 @@ namespace Example
             world.BuildTrees();
             world.BuildPickables();
             world.BuildWater();
+            world.BuildWoodcutting();
+            world.BuildQuests();
             return world;
         }
 
@@ -95,6 +98,7 @@ namespace Example
             Interaction(458772, "WoodcuttingStump", new[] { "Place or take the log", "Split" }, Press(interact), Press(secondary));
             Interaction(458780, "Water", new[] { "Drink", "Fill waterskin" }, Hold(interactHold, 1f), Hold(secondaryHold, 1f));
             Interaction((uint)WindlassWellInteractions.Use, "WindlassWell", new[] { "Draw water" }, Press(interact));
+            Interaction(458782, "LargeResource", new[] { "Carry" }, Press(interact));
 
             var itemsDatabase = Make<ItemsDatabaseSO>("Items");
             itemsDatabase.Elements = _items.ToArray();
@@ -128,6 +132,7 @@ namespace Example
                 Make<EffectsSceneInstaller>("Effects"),
                 Make<ChunksSceneInstaller>("Chunks", "_config", chunksConfig),
                 Make<DetectionSceneInstaller>("Detection"),
+                Make<GuidSceneInstaller>("Guids"),
                 Make<DateTimeSceneInstaller>("Date Time", "_config", Make<DateTimeSceneConfigSO>("Date Time Config", "_gameMinutesPerSecond", 1f)),
                 Make<InteractionSceneInstaller>("Interaction", "_config", interactionConfig),
                 Make<InteractionPromptSceneInstaller>("Prompts"),
@@ -157,6 +162,7 @@ namespace Example
             Set(Player.GetComponent<EquipmentObjectInstaller>(), "_equipAnimation", Action("Equip", 0.5f));
             Player.AddComponent<LargeResourceObjectInstaller>();
             Player.AddComponent<WorkStationUserPlayerInstaller>();
+            Quests(Player);
             View = new GameObject("View").transform;
             View.SetParent(Player.transform, false);
             View.localPosition = new Vector3(0f, 1.6f, 0f);
@@ -204,6 +210,7 @@ namespace Example
                 stages.Add(Make<ExtractionStageObject>("_reference", stage));
             }
             deposit.AddComponent<ObjectInstaller>();
+            Set(deposit.AddComponent<GuidObjectInstaller>(), "_guid", p_name);
             Set(Set(deposit.AddComponent<TInstaller>(), "Config", p_config), "StagesObjects", stages);
             Box(deposit, new Vector3(0f, 0.6f, 0f), new Vector3(1.2f, 1.2f, 1.2f));
             deposit.SetActive(true);

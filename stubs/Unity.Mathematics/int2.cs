@@ -3,7 +3,6 @@ using System;
 
 namespace Unity.Mathematics
 {
-    [Serializable]
     public struct int2 : IEquatable<int2>
     {
         public int x;
@@ -20,7 +19,5 @@ namespace Unity.Mathematics
         public override bool Equals(object o) => o is int2 other && Equals(other);
 
         public override int GetHashCode() => HashCode.Combine(x, y);
-
-        public override string ToString() => $"int2({x}, {y})";
     }
 }

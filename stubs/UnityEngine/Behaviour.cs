@@ -3,32 +3,24 @@ namespace UnityEngine
 {
     public class Behaviour : Component
     {
-        private bool _enabled = true;
+        internal bool Enabled = true;
 
-        // Awake has run.
-        internal bool Awoken { get; set; }
+        internal bool Awoken;
 
         // OnEnable has run and OnDisable has not run since.
-        internal bool EnableCalled { get; set; }
+        internal bool EnableCalled;
 
         // Being destroyed: no more Awake or OnEnable.
-        internal bool Ending { get; set; }
+        internal bool Ending;
 
         public bool enabled
         {
-            get => _enabled;
+            get => Enabled;
             set
             {
-                if (_enabled == value)
-                {
-                    return;
-                }
-                _enabled = value;
+                Enabled = value;
                 Engine.Refresh(this);
             }
         }
-
-        // Used when copying: sets the flag without messages.
-        internal void SetEnabledSilently(bool p_enabled) => _enabled = p_enabled;
     }
 }

@@ -1,9 +1,6 @@
 // Stand-in for UnityEngine.Bounds: the engine is not available here.
-using System;
-
 namespace UnityEngine
 {
-    [Serializable]
     public struct Bounds
     {
         public Bounds(Vector3 center, Vector3 size)
@@ -15,11 +12,5 @@ namespace UnityEngine
         public Vector3 center { get; set; }
 
         public Vector3 size { get; set; }
-
-        public Vector3 extents => size * 0.5f;
-
-        public Vector3 min => center - extents;
-
-        public Vector3 max => center + extents;
     }
 }

@@ -7,24 +7,18 @@ namespace UnityEngine
 
         public Vector3 size { get; set; } = Vector3.one;
 
-        // World-space box around the eight corners.
+        // The world-space box around it: each scaled, turned local axis adds its reach on every world axis.
         public override Bounds bounds
         {
             get
             {
-                Vector3 min = new Vector3(float.PositiveInfinity, float.PositiveInfinity, float.PositiveInfinity);
-                Vector3 max = -min;
-                for (int i = 0; i < 8; i++)
+                Vector3 reach = Vector3.zero;
+                foreach (Vector3 axis in new[] { new Vector3(size.x, 0f, 0f), new Vector3(0f, size.y, 0f), new Vector3(0f, 0f, size.z) })
                 {
-                    Vector3 corner = center + 0.5f * new Vector3(
-                        (i & 1) == 0 ? -size.x : size.x,
-                        (i & 2) == 0 ? -size.y : size.y,
-                        (i & 4) == 0 ? -size.z : size.z);
-                    Vector3 world = transform.TransformPoint(corner);
-                    min = new Vector3(Mathf.Min(min.x, world.x), Mathf.Min(min.y, world.y), Mathf.Min(min.z, world.z));
-                    max = new Vector3(Mathf.Max(max.x, world.x), Mathf.Max(max.y, world.y), Mathf.Max(max.z, world.z));
+                    Vector3 world = transform.TransformVector(axis);
+                    reach += new Vector3(Mathf.Abs(world.x), Mathf.Abs(world.y), Mathf.Abs(world.z));
                 }
-                return new Bounds((min + max) * 0.5f, max - min);
+                return new Bounds(transform.TransformPoint(center), reach);
             }
         }
 
@@ -69,17 +63,13 @@ namespace UnityEngine
                 return false;
             }
 
-            // The face normal is the gradient of the local coordinate of the entered axis, in world space.
-            Vector3 localZero = transform.InverseTransformPoint(Vector3.zero);
-            Vector3 gradient = new Vector3(
-                Axis(transform.InverseTransformPoint(Vector3.right) - localZero, enterAxis),
-                Axis(transform.InverseTransformPoint(Vector3.up) - localZero, enterAxis),
-                Axis(transform.InverseTransformPoint(Vector3.forward) - localZero, enterAxis));
+            // The entered face's normal: its local axis, turned into the world.
             float side = Axis(direction, enterAxis) > 0f ? -1f : 1f;
+            Vector3 normal = new Vector3(enterAxis == 0 ? side : 0f, enterAxis == 1 ? side : 0f, enterAxis == 2 ? side : 0f);
             hitInfo = new RaycastHit
             {
                 point = ray.origin + ray.direction * enter,
-                normal = gradient.normalized * side,
+                normal = transform.rotation * normal,
                 distance = enter,
                 collider = this
             };

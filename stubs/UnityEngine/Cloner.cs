@@ -16,15 +16,10 @@ namespace UnityEngine
 
         private static readonly Assembly s_engineAssembly = typeof(Object).Assembly;
 
+        // GameObjects and components only (their tree is copied).
         public static T Instantiate<T>(T p_original, Transform p_parent, bool p_placeInWorld, Vector3 p_position, Quaternion p_rotation)
             where T : Object
         {
-            if (!(p_original is GameObject) && !(p_original is Component))
-            {
-                Object copy = p_original.ShallowCopy();
-                copy.name = p_original.name + "(Clone)";
-                return (T)copy;
-            }
             GameObject source = p_original as GameObject ?? ((Component)(Object)p_original).gameObject;
             Dictionary<Object, Object> copies = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
             GameObject root = new GameObject(source.name + "(Clone)");
@@ -58,7 +53,7 @@ namespace UnityEngine
                 p_copies[component] = copy;
                 if (component is Behaviour behaviour)
                 {
-                    ((Behaviour)copy).SetEnabledSilently(behaviour.enabled);
+                    ((Behaviour)copy).Enabled = behaviour.Enabled;
                 }
             }
             Transform transform = p_copy.transform;
@@ -76,8 +71,7 @@ namespace UnityEngine
         // Copies the serialized fields of p_type and its bases (every field for the engine's own types).
         private static void CopyFields(object p_source, object p_copy, Type p_type, Dictionary<Object, Object> p_copies, int p_depth)
         {
-            for (Type type = p_type; type != null && type != typeof(object) && type != typeof(Object) && type != typeof(Component)
-                && type != typeof(Behaviour) && type != typeof(MonoBehaviour) && type != typeof(ScriptableObject); type = type.BaseType)
+            for (Type type = p_type; type != null && type != typeof(Component) && type != typeof(Behaviour); type = type.BaseType)
             {
                 bool engineType = type.Assembly == s_engineAssembly;
                 foreach (FieldInfo field in type.GetFields(DeclaredFields))

@@ -1,9 +1,6 @@
 // Stand-in for UnityEngine.Color32: the engine is not available here.
-using System;
-
 namespace UnityEngine
 {
-    [Serializable]
     public struct Color32
     {
         public byte r;

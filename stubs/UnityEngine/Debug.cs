@@ -5,10 +5,8 @@ namespace UnityEngine
 {
     public static class Debug
     {
-        public static void Log(object message) => Console.Out.WriteLine(message);
+        public static void Log(object message) => Console.WriteLine(message);
 
-        public static void LogWarning(object message) => Console.Out.WriteLine("[Warning] " + message);
-
-        public static void LogError(object message) => Console.Out.WriteLine("[Error] " + message);
+        public static void LogError(object message) => Console.WriteLine("[Error] " + message);
     }
 }

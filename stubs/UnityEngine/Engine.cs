@@ -9,10 +9,10 @@ namespace UnityEngine
 {
     public static class Engine
     {
-        private static readonly List<GameObject> s_gameObjects = new List<GameObject>();
-        private static readonly List<Component> s_components = new List<Component>();
-        private static readonly List<(Object Target, float Due)> s_pendingDestroys = new List<(Object, float)>();
-        private static readonly Dictionary<(Type, string), MethodInfo> s_messages = new Dictionary<(Type, string), MethodInfo>();
+        private static readonly List<GameObject> s_gameObjects = new();
+        private static readonly List<Component> s_components = new();
+        private static readonly List<(Object Target, float Due)> s_pendingDestroys = new();
+        private static readonly Dictionary<(Type, string), MethodInfo> s_messages = new();
 
         // Sets the frame time, calls Update on live behaviours in creation order, then carries out due destroys.
         public static void Frame(float p_deltaTime)
@@ -26,7 +26,14 @@ namespace UnityEngine
                     SendMessage(behaviour, "Update");
                 }
             }
-            ProcessDestroys();
+            int index;
+            while ((index = s_pendingDestroys.FindIndex(p_pending => p_pending.Due <= Time.time + 1e-4f)) >= 0)
+            {
+                Object target = s_pendingDestroys[index].Target;
+                s_pendingDestroys.RemoveAt(index);
+                DestroyNow(target);
+            }
+            Purge();
         }
 
         // The object and its children become a prefab asset: outside the scene, no messages, not found.
@@ -36,7 +43,8 @@ namespace UnityEngine
             RefreshTree(p_gameObject);
         }
 
-        // Destroys every live scene object at once, forgets pending destroys and resets the time; assets stay.
+        // Destroys every live scene object at once, forgets pending destroys (also those made while destroying)
+        // and resets the time; assets stay.
         public static void UnloadScene()
         {
             s_pendingDestroys.Clear();
@@ -63,7 +71,7 @@ namespace UnityEngine
             foreach (Component component in s_components)
             {
                 if (component is T match && !component.IsDestroyed && component.gameObject.IsLive
-                    && !(component is Behaviour behaviour && !behaviour.enabled))
+                    && !(component is Behaviour behaviour && !behaviour.Enabled))
                 {
                     result.Add(match);
                 }
@@ -83,20 +91,14 @@ namespace UnityEngine
                 p_behaviour.Awoken = true;
                 SendMessage(p_behaviour, "Awake");
             }
-            bool enable = p_behaviour.Awoken && p_behaviour.enabled && !p_behaviour.Ending && p_behaviour.gameObject.IsLive;
-            if (enable && !p_behaviour.EnableCalled)
+            bool enable = p_behaviour.Awoken && p_behaviour.Enabled && !p_behaviour.Ending && p_behaviour.gameObject.IsLive;
+            if (enable != p_behaviour.EnableCalled)
             {
-                p_behaviour.EnableCalled = true;
-                SendMessage(p_behaviour, "OnEnable");
-            }
-            else if (!enable && p_behaviour.EnableCalled)
-            {
-                p_behaviour.EnableCalled = false;
-                SendMessage(p_behaviour, "OnDisable");
+                p_behaviour.EnableCalled = enable;
+                SendMessage(p_behaviour, enable ? "OnEnable" : "OnDisable");
             }
         }
 
-        // Refresh for every behaviour of the object and its children, parents first.
         internal static void RefreshTree(GameObject p_gameObject)
         {
             foreach (Component component in p_gameObject.Components.ToArray())
@@ -120,44 +122,27 @@ namespace UnityEngine
             }
         }
 
-        // Calls the message method (any access level, base classes too) if the behaviour's class has one.
-        internal static void SendMessage(Behaviour p_behaviour, string p_message, object p_argument = null)
+        // Calls the behaviour's parameterless method of that name, of any access level, if it has one.
+        private static void SendMessage(Behaviour p_behaviour, string p_message)
         {
             Type type = p_behaviour.GetType();
             if (!s_messages.TryGetValue((type, p_message), out MethodInfo method))
             {
                 for (Type current = type; method == null && current != typeof(Behaviour); current = current.BaseType)
                 {
-                    method = Array.Find(
-                        current.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly),
-                        p_candidate => p_candidate.Name == p_message && p_candidate.GetParameters().Length <= 1);
+                    method = current.GetMethod(p_message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic
+                        | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
                 }
                 s_messages[(type, p_message)] = method;
             }
-            if (method == null)
-            {
-                return;
-            }
             try
             {
-                method.Invoke(p_behaviour, method.GetParameters().Length == 0 ? null : new[] { p_argument });
+                method?.Invoke(p_behaviour, null);
             }
             catch (TargetInvocationException exception)
             {
                 ExceptionDispatchInfo.Capture(exception.InnerException).Throw();
             }
-        }
-
-        private static void ProcessDestroys()
-        {
-            int index;
-            while ((index = s_pendingDestroys.FindIndex(p_pending => p_pending.Due <= Time.time + 1e-4f)) >= 0)
-            {
-                Object target = s_pendingDestroys[index].Target;
-                s_pendingDestroys.RemoveAt(index);
-                DestroyNow(target);
-            }
-            Purge();
         }
 
         private static void DestroyNow(Object p_target)
@@ -166,41 +151,27 @@ namespace UnityEngine
             {
                 return;
             }
-            switch (p_target)
+            if (p_target is GameObject gameObject)
             {
-                case GameObject gameObject:
-                    DestroyGameObject(gameObject);
-                    break;
-                case Transform transform:
-                    Debug.LogError($"Can't destroy Transform component of '{transform.name}'.");
-                    break;
-                case Component component:
-                    if (component is Behaviour behaviour)
-                    {
-                        EndBehaviours(new[] { behaviour });
-                    }
-                    component.gameObject.Components.Remove(component);
-                    component.IsDestroyed = true;
-                    break;
-                default:
-                    p_target.IsDestroyed = true;
-                    break;
-            }
-        }
-
-        // OnDisable on the whole tree, then OnDestroy on the whole tree, then detach and mark everything destroyed.
-        private static void DestroyGameObject(GameObject p_gameObject)
-        {
-            EndBehaviours(p_gameObject.GetComponentsInChildren<Behaviour>(true));
-            p_gameObject.transform.AttachSilently(null);
-            foreach (Transform transform in p_gameObject.GetComponentsInChildren<Transform>(true))
-            {
-                transform.gameObject.IsDestroyed = true;
-                foreach (Component component in transform.gameObject.Components)
+                // OnDisable on the whole tree, then OnDestroy on the whole tree, then detach and mark everything destroyed.
+                EndBehaviours(gameObject.GetComponentsInChildren<Behaviour>(true));
+                gameObject.transform.AttachSilently(null);
+                foreach (Transform transform in gameObject.GetComponentsInChildren<Transform>(true))
                 {
-                    component.IsDestroyed = true;
+                    transform.gameObject.IsDestroyed = true;
+                    transform.gameObject.Components.ForEach(p_component => p_component.IsDestroyed = true);
                 }
+                return;
             }
+            if (p_target is Component component)
+            {
+                if (component is Behaviour behaviour)
+                {
+                    EndBehaviours(new[] { behaviour });
+                }
+                component.gameObject.Components.Remove(component);
+            }
+            p_target.IsDestroyed = true;
         }
 
         // No more Awake/OnEnable for these; OnDisable on the enabled ones, then OnDestroy on the awoken ones.

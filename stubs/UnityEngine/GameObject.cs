@@ -1,17 +1,12 @@
 // Stand-in for UnityEngine.GameObject: the engine is not available here.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
     public sealed class GameObject : Object
     {
-        private bool _activeSelf = true;
-
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public GameObject(string name)
         {
             this.name = name;
@@ -20,7 +15,7 @@ namespace UnityEngine
         }
 
         // The transform first, then the other components in the order they were added.
-        internal List<Component> Components { get; } = new List<Component>();
+        internal List<Component> Components { get; } = new();
 
         // Set by Engine.MarkAsAsset, and while Instantiate builds a copy.
         internal bool IsAssetRoot { get; set; }
@@ -34,21 +29,21 @@ namespace UnityEngine
 
         public int layer { get; set; }
 
-        public bool activeSelf => _activeSelf;
+        public bool activeSelf { get; private set; } = true;
 
-        public bool activeInHierarchy => _activeSelf && (transform.parent is Transform parent ? parent.gameObject.activeInHierarchy : true);
+        public bool activeInHierarchy => activeSelf && (transform.parent is Transform parent ? parent.gameObject.activeInHierarchy : true);
 
         public void SetActive(bool value)
         {
-            if (_activeSelf == value || IsDestroyed)
+            if (activeSelf == value || IsDestroyed)
             {
                 return;
             }
-            _activeSelf = value;
+            activeSelf = value;
             Engine.RefreshTree(this);
         }
 
-        internal void SetActiveSilently(bool p_value) => _activeSelf = p_value;
+        internal void SetActiveSilently(bool p_value) => activeSelf = p_value;
 
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 
@@ -88,63 +83,16 @@ namespace UnityEngine
             return replacement;
         }
 
-        public T GetComponent<T>()
-        {
-            foreach (Component component in Components)
-            {
-                if (component is T match)
-                {
-                    return match;
-                }
-            }
-            return default;
-        }
+        public T GetComponent<T>() => Components.OfType<T>().FirstOrDefault();
 
         public Component GetComponent(Type type) => Components.Find(type.IsInstanceOfType);
 
-        public T[] GetComponents<T>()
-        {
-            List<T> result = new List<T>();
-            foreach (Component component in Components)
-            {
-                if (component is T match)
-                {
-                    result.Add(match);
-                }
-            }
-            return result.ToArray();
-        }
+        public T[] GetComponents<T>() => Components.OfType<T>().ToArray();
 
-        public T GetComponentInChildren<T>(bool includeInactive = false)
-        {
-            T[] found = GetComponentsInChildren<T>(includeInactive);
-            return found.Length > 0 ? found[0] : default;
-        }
+        public T GetComponentInChildren<T>() => GetComponentsInChildren<T>().FirstOrDefault();
 
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false)
-        {
-            List<T> result = new List<T>();
-            CollectInChildren(result, includeInactive);
-            return result.ToArray();
-        }
-
-        private void CollectInChildren<T>(List<T> p_result, bool p_includeInactive)
-        {
-            if (!p_includeInactive && !activeInHierarchy)
-            {
-                return;
-            }
-            foreach (Component component in Components)
-            {
-                if (component is T match)
-                {
-                    p_result.Add(match);
-                }
-            }
-            foreach (Transform child in transform.Children)
-            {
-                child.gameObject.CollectInChildren(p_result, p_includeInactive);
-            }
-        }
+        public T[] GetComponentsInChildren<T>(bool includeInactive = false) => !includeInactive && !activeInHierarchy
+            ? new T[0]
+            : Components.OfType<T>().Concat(transform.Children.SelectMany(p_child => p_child.gameObject.GetComponentsInChildren<T>(includeInactive))).ToArray();
     }
 }

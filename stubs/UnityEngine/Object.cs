@@ -3,9 +3,6 @@ namespace UnityEngine
 {
     public class Object
     {
-        private static int s_lastInstanceID;
-
-        private int _instanceID = ++s_lastInstanceID;
         private string _name;
 
         internal bool IsDestroyed { get; set; }
@@ -20,28 +17,10 @@ namespace UnityEngine
 
         internal virtual void SetName(string p_name) => _name = p_name;
 
-        public int GetInstanceID() => _instanceID;
-
         internal static bool IsAlive(Object p_object) => !ReferenceEquals(p_object, null) && !p_object.IsDestroyed;
 
-        internal Object ShallowCopy()
-        {
-            Object copy = (Object)MemberwiseClone();
-            copy._instanceID = ++s_lastInstanceID;
-            copy.IsDestroyed = false;
-            return copy;
-        }
-
-        public static bool operator ==(Object x, Object y)
-        {
-            bool xNull = !IsAlive(x);
-            bool yNull = !IsAlive(y);
-            if (xNull || yNull)
-            {
-                return xNull && yNull;
-            }
-            return ReferenceEquals(x, y);
-        }
+        // As in Unity, a destroyed object equals null.
+        public static bool operator ==(Object x, Object y) => IsAlive(x) ? ReferenceEquals(x, y) : !IsAlive(y);
 
         public static bool operator !=(Object x, Object y) => !(x == y);
 
@@ -49,7 +28,7 @@ namespace UnityEngine
 
         public override bool Equals(object other) => (other == null || other is Object) && this == (Object)other;
 
-        public override int GetHashCode() => _instanceID;
+        public override int GetHashCode() => base.GetHashCode();
 
         public override string ToString() => $"{name} ({GetType().FullName})";
 
@@ -65,9 +44,6 @@ namespace UnityEngine
 
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object =>
             Cloner.Instantiate(original, null, true, position, rotation);
-
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object =>
-            Cloner.Instantiate(original, parent, true, position, rotation);
 
         public static T[] FindObjectsOfType<T>() => Engine.FindObjectsOfType<T>();
     }

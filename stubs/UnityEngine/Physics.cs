@@ -3,8 +3,8 @@ namespace UnityEngine
 {
     public static class Physics
     {
-        public const int IgnoreRaycastLayer = 1 << 2;
-        public const int DefaultRaycastLayers = ~IgnoreRaycastLayer;
+        // Every layer but Ignore Raycast (2).
+        public const int DefaultRaycastLayers = ~(1 << 2);
 
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity,
             int layerMask = DefaultRaycastLayers)
@@ -13,8 +13,7 @@ namespace UnityEngine
             bool found = false;
             foreach (Collider collider in Object.FindObjectsOfType<Collider>())
             {
-                if (collider.enabled && ((1 << collider.gameObject.layer) & layerMask) != 0
-                    && collider.Raycast(ray, out RaycastHit hit, maxDistance)
+                if (((1 << collider.gameObject.layer) & layerMask) != 0 && collider.Raycast(ray, out RaycastHit hit, maxDistance)
                     && (!found || hit.distance < hitInfo.distance))
                 {
                     hitInfo = hit;
@@ -28,7 +27,6 @@ namespace UnityEngine
             float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers) =>
             Raycast(new Ray(origin, direction), out hitInfo, maxDistance, layerMask);
 
-        // Nothing simulates physics here.
         public static void SyncTransforms()
         {
         }

@@ -1,10 +1,8 @@
 // Stand-in for UnityEngine.Quaternion: the engine is not available here.
 using System;
-using System.Globalization;
 
 namespace UnityEngine
 {
-    [Serializable]
     public struct Quaternion
     {
         public float x;
@@ -67,23 +65,11 @@ namespace UnityEngine
             return new Quaternion(unit.x * sin, unit.y * sin, unit.z * sin, (float)Math.Cos(half));
         }
 
-        public static Quaternion LookRotation(Vector3 forward) => LookRotation(forward, Vector3.up);
-
-        public static Quaternion LookRotation(Vector3 forward, Vector3 upwards)
+        // With the world up, as the callers use it: yaw and pitch, no roll.
+        public static Quaternion LookRotation(Vector3 forward)
         {
             Vector3 f = forward.normalized;
-            if (f.sqrMagnitude < 1e-10f)
-            {
-                return identity;
-            }
-            Vector3 r = Vector3.Cross(upwards, f).normalized;
-            if (r.sqrMagnitude < 1e-10f)
-            {
-                Vector3 axis = Math.Abs(f.x) < 0.9f ? Vector3.right : Vector3.forward;
-                r = (axis - f * Vector3.Dot(axis, f)).normalized;
-            }
-            Vector3 u = Vector3.Cross(f, r);
-            return FromBasis(r, u, f);
+            return Euler((float)(-Math.Asin(Math.Clamp(f.y, -1f, 1f)) * 180.0 / Math.PI), Mathf.Atan2(f.x, f.z) * Mathf.Rad2Deg, 0f);
         }
 
         public static Quaternion Inverse(Quaternion rotation)
@@ -100,14 +86,10 @@ namespace UnityEngine
 
         public static Vector3 operator *(Quaternion rotation, Vector3 point)
         {
-            // v' = v + 2w(q x v) + 2 q x (q x v)
             Vector3 q = new Vector3(rotation.x, rotation.y, rotation.z);
             Vector3 t = 2f * Vector3.Cross(q, point);
             return point + rotation.w * t + Vector3.Cross(q, t);
         }
-
-        public override string ToString() =>
-            string.Format(CultureInfo.InvariantCulture, "({0:F5}, {1:F5}, {2:F5}, {3:F5})", x, y, z, w);
 
         private static float ToDegrees360(double radians)
         {
@@ -117,29 +99,6 @@ namespace UnityEngine
                 degrees += 360.0;
             }
             return degrees >= 359.9999 ? 0f : (float)degrees;
-        }
-
-        // Quaternion of the rotation whose matrix has the columns r, u, f.
-        private static Quaternion FromBasis(Vector3 r, Vector3 u, Vector3 f)
-        {
-            float trace = r.x + u.y + f.z;
-            if (trace > 0f)
-            {
-                float s = (float)Math.Sqrt(trace + 1f) * 2f;
-                return new Quaternion((u.z - f.y) / s, (f.x - r.z) / s, (r.y - u.x) / s, 0.25f * s);
-            }
-            if (r.x > u.y && r.x > f.z)
-            {
-                float s = (float)Math.Sqrt(1f + r.x - u.y - f.z) * 2f;
-                return new Quaternion(0.25f * s, (u.x + r.y) / s, (f.x + r.z) / s, (u.z - f.y) / s);
-            }
-            if (u.y > f.z)
-            {
-                float s = (float)Math.Sqrt(1f + u.y - r.x - f.z) * 2f;
-                return new Quaternion((u.x + r.y) / s, 0.25f * s, (f.y + u.z) / s, (f.x - r.z) / s);
-            }
-            float t = (float)Math.Sqrt(1f + f.z - r.x - u.y) * 2f;
-            return new Quaternion((f.x + r.z) / t, (f.y + u.z) / t, 0.25f * t, (r.y - u.x) / t);
         }
     }
 }

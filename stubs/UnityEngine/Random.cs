@@ -5,8 +5,6 @@ namespace UnityEngine
     {
         private static System.Random s_generator = new System.Random();
 
-        public static float value => (float)s_generator.NextDouble();
-
         public static void InitState(int seed) => s_generator = new System.Random(seed);
 
         // Max exclusive (min when the range is empty), as Unity's integer Range.
@@ -14,6 +12,6 @@ namespace UnityEngine
             minInclusive < maxExclusive ? s_generator.Next(minInclusive, maxExclusive) : minInclusive;
 
         public static float Range(float minInclusive, float maxInclusive) =>
-            minInclusive + (maxInclusive - minInclusive) * value;
+            minInclusive + (maxInclusive - minInclusive) * (float)s_generator.NextDouble();
     }
 }

@@ -3,17 +3,26 @@ namespace UnityEngine
 {
     public struct RaycastHit
     {
-        public Vector3 point { get; set; }
+        public Vector3 point { get; internal set; }
 
-        public Vector3 normal { get; set; }
+        public Vector3 normal { get; internal set; }
 
-        public float distance { get; set; }
+        public float distance { get; internal set; }
 
         public Collider collider { get; internal set; }
 
-        public Rigidbody rigidbody => collider != null ? collider.attachedRigidbody : null;
-
-        // As in Unity: the rigidbody's transform when the collider has one, else the collider's.
-        public Transform transform => rigidbody != null ? rigidbody.transform : collider != null ? collider.transform : null;
+        // As in Unity: the transform of the collider's rigidbody (on it or a parent) when it has one, else the collider's.
+        public Transform transform
+        {
+            get
+            {
+                Transform current = collider.transform;
+                while (current != null && current.GetComponent<Rigidbody>() == null)
+                {
+                    current = current.parent;
+                }
+                return current ?? collider.transform;
+            }
+        }
     }
 }

@@ -6,18 +6,12 @@ namespace UnityEngine
 {
     public class Transform : Component, IEnumerable
     {
-        private Vector3 _localPosition = Vector3.zero;
         private Quaternion _localRotation = Quaternion.identity;
-        private Vector3 _localScale = Vector3.one;
         private Transform _parent;
 
-        internal List<Transform> Children { get; private set; } = new List<Transform>();
+        internal List<Transform> Children { get; private set; } = new();
 
-        public Vector3 localPosition
-        {
-            get => _localPosition;
-            set => _localPosition = value;
-        }
+        public Vector3 localPosition { get; set; }
 
         public Quaternion localRotation
         {
@@ -25,16 +19,12 @@ namespace UnityEngine
             set => _localRotation = Normalize(value);
         }
 
-        public Vector3 localScale
-        {
-            get => _localScale;
-            set => _localScale = value;
-        }
+        public Vector3 localScale { get; set; } = Vector3.one;
 
         public Vector3 position
         {
-            get => _parent is null ? _localPosition : _parent.TransformPoint(_localPosition);
-            set => _localPosition = _parent is null ? value : _parent.InverseTransformPoint(value);
+            get => _parent is null ? localPosition : _parent.TransformPoint(localPosition);
+            set => localPosition = _parent is null ? value : _parent.InverseTransformPoint(value);
         }
 
         public Quaternion rotation
@@ -50,7 +40,7 @@ namespace UnityEngine
             {
                 if (_parent is null)
                 {
-                    return _localScale;
+                    return localScale;
                 }
                 Quaternion inverse = Quaternion.Inverse(rotation);
                 return new Vector3(
@@ -72,8 +62,6 @@ namespace UnityEngine
 
         public Vector3 forward => rotation * Vector3.forward;
 
-        public Vector3 right => rotation * Vector3.right;
-
         public void SetParent(Transform p, bool worldPositionStays = true)
         {
             if (ReferenceEquals(p, _parent))
@@ -88,12 +76,12 @@ namespace UnityEngine
             {
                 position = worldPosition;
                 rotation = worldRotation;
-                _localScale = p is null ? worldScale : Divide(worldScale, p.lossyScale);
+                localScale = p is null ? worldScale : Divide(worldScale, p.lossyScale);
             }
             Engine.RefreshTree(gameObject);
         }
 
-        // Changes the parent without keeping the world pose and without messages.
+        // No world pose kept, no messages.
         internal void AttachSilently(Transform p_parent)
         {
             _parent?.Children.Remove(this);
@@ -104,9 +92,9 @@ namespace UnityEngine
         // Takes the place of the given transform (AddComponent<RectTransform> on a plain object).
         internal void TakeOver(Transform p_old)
         {
-            _localPosition = p_old._localPosition;
+            localPosition = p_old.localPosition;
             _localRotation = p_old._localRotation;
-            _localScale = p_old._localScale;
+            localScale = p_old.localScale;
             _parent = p_old._parent;
             _parent?.Children.Insert(_parent.Children.IndexOf(p_old), this);
             _parent?.Children.Remove(p_old);
@@ -128,39 +116,24 @@ namespace UnityEngine
             this.rotation = rotation;
         }
 
-        public void Rotate(float xAngle, float yAngle, float zAngle, Space relativeTo = Space.Self)
-        {
-            Quaternion turn = Quaternion.Euler(xAngle, yAngle, zAngle);
-            if (relativeTo == Space.Self)
-            {
-                localRotation = _localRotation * turn;
-            }
-            else
-            {
-                rotation = turn * rotation;
-            }
-        }
+        public void Rotate(float xAngle, float yAngle, float zAngle, Space relativeTo = Space.Self) =>
+            localRotation = _localRotation * Quaternion.Euler(xAngle, yAngle, zAngle);
 
         public Vector3 TransformPoint(Vector3 position)
         {
-            Vector3 local = _localPosition + _localRotation * Vector3.Scale(_localScale, position);
+            Vector3 local = localPosition + _localRotation * Vector3.Scale(localScale, position);
             return _parent is null ? local : _parent.TransformPoint(local);
         }
 
         public Vector3 InverseTransformPoint(Vector3 position)
         {
             Vector3 local = _parent is null ? position : _parent.InverseTransformPoint(position);
-            return Divide(Quaternion.Inverse(_localRotation) * (local - _localPosition), _localScale);
+            return Divide(Quaternion.Inverse(_localRotation) * (local - localPosition), localScale);
         }
 
-        public Vector3 TransformDirection(Vector3 direction) => rotation * direction;
-
-        public Vector3 InverseTransformDirection(Vector3 direction) => Quaternion.Inverse(rotation) * direction;
-
-        // A vector through the whole chain of rotations and scales (no translation).
         internal Vector3 TransformVector(Vector3 p_vector)
         {
-            Vector3 local = _localRotation * Vector3.Scale(_localScale, p_vector);
+            Vector3 local = _localRotation * Vector3.Scale(localScale, p_vector);
             return _parent is null ? local : _parent.TransformVector(local);
         }
 
@@ -169,13 +142,10 @@ namespace UnityEngine
             p_by.y == 0f ? 0f : p_value.y / p_by.y,
             p_by.z == 0f ? 0f : p_value.z / p_by.z);
 
-        private static Quaternion Normalize(Quaternion p_rotation)
+        private static Quaternion Normalize(Quaternion q)
         {
-            float length = Mathf.Sqrt(p_rotation.x * p_rotation.x + p_rotation.y * p_rotation.y
-                + p_rotation.z * p_rotation.z + p_rotation.w * p_rotation.w);
-            return length < 1e-6f
-                ? Quaternion.identity
-                : new Quaternion(p_rotation.x / length, p_rotation.y / length, p_rotation.z / length, p_rotation.w / length);
+            float length = Mathf.Sqrt(q.x * q.x + q.y * q.y + q.z * q.z + q.w * q.w);
+            return length < 1e-6f ? Quaternion.identity : new Quaternion(q.x / length, q.y / length, q.z / length, q.w / length);
         }
     }
 }

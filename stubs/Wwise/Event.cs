@@ -9,17 +9,11 @@ namespace AK.Wwise
     {
         private static uint s_lastPlayingID;
 
-#pragma warning disable CS0649 // set by the engine's deserializer (the host's reflection helper)
-        [SerializeField]
         private string _name;
-#pragma warning restore CS0649
 
-        public string Name => _name;
-
-        // Returns the playing ID, as Wwise does.
         public uint Post(GameObject gameObject)
         {
-            Debug.Log($"[Sound] {Name} on {gameObject.name}");
+            Debug.Log($"[Sound] {_name} on {gameObject.name}");
             return ++s_lastPlayingID;
         }
     }

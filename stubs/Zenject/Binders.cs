@@ -1,6 +1,19 @@
 // Stand-in for Zenject's fluent binder chain: Zenject is not available here.
+using System;
+using System.Collections.Generic;
+
 namespace Zenject
 {
+    internal class Binding
+    {
+        public Type ContractType;
+        public Type ConcreteType;
+        public object Instance;
+        public bool IsSingle;
+        public bool IsNonLazy;
+        public readonly List<(Type Type, object Value)> Arguments = new();
+    }
+
     public class IfNotBoundBinder
     {
         internal readonly Binding Binding;
@@ -66,7 +79,6 @@ namespace Zenject
 
         public ScopeConcreteIdArgConditionCopyNonLazyBinder FromInstance(TContract instance)
         {
-            Binding.HasInstance = true;
             Binding.Instance = instance;
             return new ScopeConcreteIdArgConditionCopyNonLazyBinder(Binding);
         }

@@ -8,17 +8,10 @@ namespace Zenject
 {
     public class DiContainer
     {
-        private const BindingFlags MemberFlags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
-
         private readonly DiContainer _parentContainer;
-        private readonly List<Binding> _bindings = new List<Binding>();
-        private readonly HashSet<Binding> _bindingsInCreation = new HashSet<Binding>();
+        private readonly List<Binding> _bindings = new();
 
-        public DiContainer() : this(null)
-        {
-        }
-
-        public DiContainer(DiContainer parentContainer)
+        public DiContainer(DiContainer parentContainer = null)
         {
             _parentContainer = parentContainer;
             BindInstance(this);
@@ -31,15 +24,9 @@ namespace Zenject
             return new ConcreteIdBinderGeneric<TContract>(binding);
         }
 
-        public void BindInstance<T>(T instance)
-        {
-            Bind<T>().FromInstance(instance);
-        }
+        public void BindInstance<T>(T instance) => Bind<T>().FromInstance(instance);
 
-        public T Resolve<T>()
-        {
-            return (T)Resolve(typeof(T));
-        }
+        public T Resolve<T>() => (T)Resolve(typeof(T));
 
         public object Resolve(Type type)
         {
@@ -51,20 +38,19 @@ namespace Zenject
                     return container.GetInstance(binding);
                 }
             }
-            throw new ZenjectException($"Unable to resolve '{type}': nothing is bound to it.");
+            throw new InvalidOperationException($"Unable to resolve '{type}': nothing is bound to it.");
         }
 
         public void Inject(object injectable)
         {
             for (Type type = injectable.GetType(); type != null; type = type.BaseType)
             {
-                foreach (FieldInfo field in type.GetFields(MemberFlags).Where(p_field => p_field.IsDefined(typeof(InjectAttribute))))
+                foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    field.SetValue(injectable, Resolve(field.FieldType));
-                }
-                foreach (PropertyInfo property in type.GetProperties(MemberFlags).Where(p_property => p_property.IsDefined(typeof(InjectAttribute))))
-                {
-                    property.SetValue(injectable, Resolve(property.PropertyType));
+                    if (field.IsDefined(typeof(InjectAttribute)))
+                    {
+                        field.SetValue(injectable, Resolve(field.FieldType));
+                    }
                 }
             }
         }
@@ -82,43 +68,23 @@ namespace Zenject
 
         private object GetInstance(Binding binding)
         {
-            if (binding.HasInstance)
+            if (binding.Instance != null)
             {
                 return binding.Instance;
             }
-            if (binding.ConcreteType == null)
+            object instance = Instantiate(binding);
+            if (binding.IsSingle)
             {
-                throw new ZenjectException($"The binding of '{binding.ContractType}' has no To<> or FromInstance.");
+                binding.Instance = instance;
             }
-            if (!_bindingsInCreation.Add(binding))
-            {
-                throw new ZenjectException($"Circular dependency while creating '{binding.ConcreteType}'.");
-            }
-            try
-            {
-                object instance = Instantiate(binding);
-                if (binding.IsSingle)
-                {
-                    binding.HasInstance = true;
-                    binding.Instance = instance;
-                }
-                return instance;
-            }
-            finally
-            {
-                _bindingsInCreation.Remove(binding);
-            }
+            return instance;
         }
 
+        // The longest public constructor: each parameter takes the first unused WithArguments value of its type,
+        // else is resolved.
         private object Instantiate(Binding binding)
         {
-            ConstructorInfo constructor = binding.ConcreteType.GetConstructors()
-                .OrderByDescending(p_constructor => p_constructor.GetParameters().Length)
-                .FirstOrDefault();
-            if (constructor == null)
-            {
-                throw new ZenjectException($"'{binding.ConcreteType}' has no public constructor.");
-            }
+            ConstructorInfo constructor = binding.ConcreteType.GetConstructors().OrderByDescending(p_constructor => p_constructor.GetParameters().Length).First();
             List<(Type Type, object Value)> unusedArguments = new List<(Type Type, object Value)>(binding.Arguments);
             object[] values = constructor.GetParameters().Select(p_parameter =>
             {

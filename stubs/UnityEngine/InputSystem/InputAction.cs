@@ -6,14 +6,14 @@ namespace UnityEngine.InputSystem
 {
     public sealed class InputAction
     {
-        internal static readonly List<InputAction> EnabledActions = new List<InputAction>();
+        internal static readonly List<InputAction> EnabledActions = new();
 
         private bool _pressed;
 
         public InputAction(string name = null, string binding = null)
         {
             this.name = name;
-            bindings = binding == null ? new InputBinding[0] : new[] { new InputBinding(binding) };
+            BindingPath = binding;
         }
 
         public event Action<CallbackContext> started;
@@ -22,15 +22,13 @@ namespace UnityEngine.InputSystem
 
         public string name { get; }
 
-        public IReadOnlyList<InputBinding> bindings { get; }
-
-        public bool enabled { get; private set; }
+        // Control path such as "<Keyboard>/e".
+        internal string BindingPath { get; }
 
         public void Enable()
         {
-            if (!enabled)
+            if (!EnabledActions.Contains(this))
             {
-                enabled = true;
                 EnabledActions.Add(this);
             }
         }
@@ -39,48 +37,36 @@ namespace UnityEngine.InputSystem
         public void Disable()
         {
             Release();
-            enabled = false;
             EnabledActions.Remove(this);
         }
 
-        public bool IsPressed() => enabled && _pressed;
+        public bool IsPressed() => _pressed;
 
         // HOST (not Unity API): the bound key goes down; raises started, then performed.
         public void Press()
         {
-            if (!enabled || _pressed)
+            if (!EnabledActions.Contains(this) || _pressed)
             {
                 return;
             }
             _pressed = true;
-            started?.Invoke(new CallbackContext(this));
-            if (_pressed)
-            {
-                performed?.Invoke(new CallbackContext(this));
-            }
+            started?.Invoke(new CallbackContext { action = this });
+            performed?.Invoke(new CallbackContext { action = this });
         }
 
         // HOST (not Unity API): the bound key goes up; raises canceled.
         public void Release()
         {
-            if (!_pressed)
+            if (_pressed)
             {
-                return;
+                _pressed = false;
+                canceled?.Invoke(new CallbackContext { action = this });
             }
-            _pressed = false;
-            canceled?.Invoke(new CallbackContext(this));
         }
-
-        public override string ToString() => name;
 
         public readonly struct CallbackContext
         {
-            public CallbackContext(InputAction action)
-            {
-                this.action = action;
-            }
-
-            public InputAction action { get; }
+            public InputAction action { get; internal init; }
         }
     }
 }

@@ -10,13 +10,5 @@ namespace UnityEngine.InputSystem
         {
             DontIncludeInteractions = 1 << 2
         }
-
-        public InputBinding(string path)
-        {
-            this.path = path;
-        }
-
-        // Control path such as "<Keyboard>/e".
-        public string path { get; }
     }
 }

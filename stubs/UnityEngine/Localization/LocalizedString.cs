@@ -7,14 +7,8 @@ namespace UnityEngine.Localization
     [Serializable]
     public class LocalizedString
     {
-        [SerializeField]
         private string _table;
-        [SerializeField]
         private string _entry;
-
-        public LocalizedString()
-        {
-        }
 
         public LocalizedString(string tableReference, string entryReference)
         {

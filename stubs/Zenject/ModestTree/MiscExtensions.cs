@@ -5,17 +5,7 @@ namespace ModestTree
 {
     public static class MiscExtensions
     {
-        public static int IndexOf<T>(this IList<T> list, T item)
-        {
-            EqualityComparer<T> comparer = EqualityComparer<T>.Default;
-            for (int i = 0; i < list.Count; i++)
-            {
-                if (comparer.Equals(list[i], item))
-                {
-                    return i;
-                }
-            }
-            return -1;
-        }
+        // The interface's own IndexOf, which arrays hide from a plain call.
+        public static int IndexOf<T>(this IList<T> list, T item) => list.IndexOf(item);
     }
 }

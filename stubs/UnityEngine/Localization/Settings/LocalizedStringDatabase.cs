@@ -5,8 +5,7 @@ namespace UnityEngine.Localization.Settings
 {
     public class LocalizedStringDatabase
     {
-        private readonly Dictionary<string, Dictionary<string, string>> _tables =
-            new Dictionary<string, Dictionary<string, string>>();
+        private readonly Dictionary<string, Dictionary<string, string>> _tables = new();
 
         // HOST (not Unity API): Unity loads string tables from assets; here the game hands them in.
         public void AddTable(string p_name, IDictionary<string, string> p_entries) =>

@@ -8,6 +8,7 @@ namespace ElleLia.Core.Identification.Logic
     /// </summary>
     public interface IGuidSceneManager : ILogicManager<ISceneContainer>
     {
+        void Register(string p_guid, IObjectContainer p_object);
         IObjectContainer ResolveGuid(string p_guid);
     }
 }

@@ -36,6 +36,12 @@ namespace ElleLia.Core.Quests.Logic
         {
         }
 
+        internal void Initialize(IObjectContainer p_player) => OnInitialize(p_player);
+
+        internal void Enable(IObjectContainer p_player) => OnEnabled(p_player);
+
+        internal void Disable(IObjectContainer p_player) => OnDisabled(p_player);
+
         public virtual string GetObjectiveText()
         {
             return string.Format(_objectiveText.GetLocalizedString(), GetLocalizedArgs());

@@ -12,6 +12,15 @@ namespace ElleLia.Core.Save.Data
         [SerializeField]
         private string _guid;
 
+        public RegisterDefinition()
+        {
+        }
+
+        public RegisterDefinition(string p_guid)
+        {
+            _guid = p_guid;
+        }
+
         public string Guid => _guid;
     }
 }

@@ -1,0 +1,61 @@
+using System.Collections.Generic;
+using System.Linq;
+using ElleLia.Core.Architecture.Data;
+using ElleLia.Core.Architecture.Logic;
+using ElleLia.Core.Localization.Data;
+using ElleLia.Core.Quests.Data;
+using UnityEngine;
+
+namespace ElleLia.Core.Quests.Logic
+{
+    /// <summary>
+    /// Runs the player's quests: a quest's current step is enabled until it publishes its process.
+    /// </summary>
+    public class QuestsPlayerManager : LogicManager<IObjectContainer>
+    {
+        private readonly IReadOnlyList<QuestSO> _quests;
+        private readonly List<QuestNode> _activeNodes = new List<QuestNode>();
+
+        public QuestsPlayerManager(IObjectContainer p_container, IReadOnlyList<QuestSO> p_quests) : base(p_container)
+        {
+            _quests = p_quests;
+        }
+
+        public IReadOnlyList<QuestNode> ActiveNodes => _activeNodes;
+
+        public void StartQuests()
+        {
+            LocalizationManager.LoadTables();
+            foreach (var quest in _quests)
+            {
+                foreach (var node in quest.Nodes)
+                {
+                    node.Initialize(Container);
+                    node.OnProcess += ProcessHandler;
+                }
+                EnableNode(quest, 0);
+            }
+        }
+
+        private void EnableNode(QuestSO p_quest, int p_index)
+        {
+            if (p_index < p_quest.Nodes.Count)
+            {
+                _activeNodes.Add(p_quest.Nodes[p_index]);
+                p_quest.Nodes[p_index].Enable(Container);
+            }
+            else
+                Debug.Log($"Quest {p_quest.name} completed.");
+        }
+
+        private void ProcessHandler(QuestNode p_node)
+        {
+            // Only a current step moves its quest on.
+            if (!_activeNodes.Remove(p_node))
+                return;
+            p_node.Disable(Container);
+            var quest = _quests.First(p_quest => p_quest.Nodes.Contains(p_node));
+            EnableNode(quest, quest.Nodes.ToList().IndexOf(p_node) + 1);
+        }
+    }
+}

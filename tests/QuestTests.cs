@@ -1,0 +1,76 @@
+using System;
+using System.IO;
+using System.Linq;
+using ElleLia.Core.Architecture.Data;
+using ElleLia.Core.Quests.Logic;
+using ElleLia.VF.Extraction.Logic;
+using Example;
+using Xunit;
+using static Example.Serialized;
+
+namespace ElleLia.Tests
+{
+    public class QuestTests
+    {
+        private const string Mine = "equip Iron Pickaxe,look rock,press E,wait 1,press E,wait 1,press E,wait 1,press E,wait 1";
+        private readonly Host _host = new Host();
+        private readonly IObjectContainer _player = ProjectContainer.Current.Player;
+
+        private string Objective() => _player.GetElement<QuestsPlayerManager>().ActiveNodes.SingleOrDefault()?.GetObjectiveText();
+
+        private IExtractionInteractableManager Deposit(string p_name) =>
+            _host.World.Objects[p_name].GetContainer().GetElement<IExtractionInteractableManager>();
+
+        private void Run(string p_commands)
+        {
+            foreach (var command in p_commands.Split(','))
+                _host.Run(command);
+        }
+
+        private Func<int> Enable(QuestNode p_node)
+        {
+            var processed = 0;
+            p_node.OnProcess += p_done => processed++;
+            p_node.Initialize(_player);
+            p_node.Enable(_player);
+            return () => processed;
+        }
+
+        [Fact]
+        public void TheStepsCompleteInTurnAtTheirTargets()
+        {
+            Run(Mine);
+            Assert.Equal("Extract Rock: 1/2", Objective());
+            Run("wait 121," + Mine);
+            Assert.Equal("Extract Tree: 0/1", Objective());
+            Run("equip Axe,look tree,press E,wait 1,press E,wait 1,press E,wait 1");
+            Assert.Equal("Split Log: 0/1", Objective());
+            Run("look fallen,wait 5,press E,wait 1,press E,wait 1,press E,wait 1,look log,press E,look woodcutting,press E,press F,wait 1");
+            Assert.Null(Objective());
+        }
+
+        [Fact]
+        public void AnExtractionStepMatchesByGroupWhenSetAndByTypeOtherwise()
+        {
+            var bush = Deposit("bush").Config.Type;
+            var byType = Enable(Set(new ExtractionQuestNode(), "_extractionType", bush));
+            var byGroup = Enable(Set(Set(new ExtractionQuestNode(), "_extractionType", bush), "_groupConfig", Deposit("rock").Config));
+            Run(Mine);
+            Assert.Equal((0, 1), (byType(), byGroup()));
+            Run("look bush,press E,wait 1");
+            Assert.Equal((1, 1), (byType(), byGroup()));
+        }
+
+        [Fact]
+        public void AGuidStepWhoseObjectIsMissingLogsAndCompletesAtOnce()
+        {
+            var log = new StringWriter();
+            var console = Console.Out;
+            Console.SetOut(log);
+            var missing = Enable(Set(new ExtractionGuidQuestNode(), "_guid", "nowhere"));
+            Console.SetOut(console);
+            Assert.Equal(1, missing());
+            Assert.Contains("[Error] There is no object with guid nowhere", log.ToString());
+        }
+    }
+}
