@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using ElleLia.Core.Architecture.Data;
 using ElleLia.Core.Quests.Logic;
@@ -7,6 +8,7 @@ using ElleLia.VF.Interaction.Presentation;
 using ElleLia.VF.Items.Inventory.Equipment.Logic;
 using ElleLia.VF.Items.Inventory.Logic;
 using ElleLia.VF.LargeResources.Logic;
+using ElleLia.VF.Save.Logic;
 using TMPro;
 using UnityEngine;
 using UnityEngine.InputSystem;
@@ -54,6 +56,18 @@ namespace Example
                 case "equip" when words.Length > 1:
                     Equip(p_line.Substring(p_line.IndexOf(' ') + 1).Trim());
                     break;
+                case "save" when words.Length == 2:
+                    Saves().Save(SavePath(words[1]));
+                    break;
+                case "load" when words.Length == 2:
+                    if (File.Exists(SavePath(words[1])))
+                    {
+                        World = World.Build();
+                        Frames(World.FrameTime);
+                    }
+                    Saves().Load(SavePath(words[1]));
+                    Frames(World.FrameTime);
+                    break;
                 default:
                     Console.WriteLine($"Unknown command: {p_line}");
                     break;
@@ -100,6 +114,10 @@ namespace Example
             for (var index = 0; index < Mathf.Max(1, Mathf.RoundToInt(p_seconds / World.FrameTime)); index++)
                 Engine.Frame(World.FrameTime);
         }
+
+        private static SaveSceneManager Saves() => SceneContainer.Active.GetElement<SaveSceneManager>(true);
+
+        private static string SavePath(string p_file) => Path.Combine(Path.GetTempPath(), p_file);
 
         private static float Seconds(string p_text) => float.Parse(p_text, CultureInfo.InvariantCulture);
 

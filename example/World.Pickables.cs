@@ -51,8 +51,8 @@ namespace Example
                 ["stones"] = new Vector3(-8f, 0f, 12f), ["flint"] = new Vector3(-12f, 0f, 12f), ["distant-stones"] = new Vector3(70f, 0f, 70f),
             };
             foreach (var place in places)
-                Objects[place.Key] = Object.Instantiate(place.Key == "flint" ? _flintPrefab : _stonesPrefab, place.Value, Quaternion.identity);
-            Objects["hatchet"] = Object.Instantiate(_hatchetPrefab, new Vector3(-10f, 0f, 16f), Quaternion.identity);
+                Objects[place.Key] = Placed(place.Key, place.Key == "flint" ? _flintPrefab : _stonesPrefab, place.Value);
+            Objects["hatchet"] = Placed("hatchet", _hatchetPrefab, new Vector3(-10f, 0f, 16f));
 
             // The player sees what lies at a place now: a renewed pickable takes its place's name.
             ProjectContainer.Current.GetElement<ITimeProjectManager>().OnCustomTick += () =>
@@ -66,6 +66,17 @@ namespace Example
                     }
                 }
             };
+        }
+
+        // A placed pickable gets its guid before it wakes.
+        private static GameObject Placed(string p_guid, GameObject p_prefab, Vector3 p_position)
+        {
+            p_prefab.SetActive(false);
+            var copy = Object.Instantiate(p_prefab, p_position, Quaternion.identity);
+            p_prefab.SetActive(true);
+            Guid(copy, p_guid);
+            copy.SetActive(true);
+            return copy;
         }
 
         private static GameObject PickablePrefab(string p_name, ItemSchemeSO p_scheme, int p_minimum, int p_maximum)

@@ -10,7 +10,7 @@ using static Example.Serialized;
 namespace Example
 {
     /// <summary>
-    /// A quest: deplete the rock twice, fell the tree (found by its guid), split a log.
+    /// A quest: deplete the rock twice, mine the boulder (found by its guid), split a log.
     /// </summary>
     public partial class World
     {
@@ -26,7 +26,7 @@ namespace Example
             Set(_quest, "_nodes", new List<QuestNode>
             {
                 Make<ExtractionQuestNode>("_extractionType", rock.Type, "_groupConfig", rock, "_amount", 2, "_objectiveText", text),
-                Make<ExtractionGuidQuestNode>("_guid", "tree", "_objectiveText", text),
+                Make<ExtractionGuidQuestNode>("_guid", "boulder", "_objectiveText", text),
                 Make<WoodcuttingStumpQuestNode>("_resourceType", _logType),
             });
         }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using AK.Wwise;
 using ElleLia.Core.Architecture.Data;
 using ElleLia.Core.Architecture.Logic;
@@ -47,6 +48,8 @@ namespace Example
                 "_fallRange", new Vector2Int(80, 90), "_logsSubtraction", 1);
             Deposit<TreeInteractableInstaller>("tree", new Vector3(-6f, 0f, 0f), treeConfig, 1);
             Objects["tree"].transform.localScale = Vector3.one * 1.2f;
+            Set(_saveConfig, "_prefabs", new List<GameObject> { stump, fallenTree, log, _stonesPrefab, _flintPrefab, _hatchetPrefab });
+            Deposit<TreeInteractableInstaller>("pine", new Vector3(-14f, 0f, 0f), treeConfig, 1);
         }
 
         private TreeExtractionGroupConfigSO TreeGroup(string p_name, uint p_id, ExtractionGroupConfigSO.ExtractionStageData p_stage,
@@ -64,7 +67,7 @@ namespace Example
             model.transform.SetParent(prefab.transform, false);
             prefab.AddComponent<ObjectInstaller>();
             Set(Set(prefab.AddComponent<TInstaller>(), "Config", p_config), "StagesObjects",
-                new System.Collections.Generic.List<ExtractionStageObject> { Make<ExtractionStageObject>("_reference", model) });
+                new List<ExtractionStageObject> { Make<ExtractionStageObject>("_reference", model) });
             Box(prefab, new Vector3(0f, p_size.y / 2f, 0f), p_size);
             prefab.AddComponent<Lookable>().Key = p_key;
             return prefab;

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using ElleLia.Core.Architecture.Data;
 using ElleLia.Core.Architecture.Logic;
 using ElleLia.Core.Effects.Data;
+using ElleLia.Core.Save.Data;
 using ElleLia.VF.Construction.Data;
 using ElleLia.VF.DateTime.Data;
 using ElleLia.VF.Extraction.Data;
@@ -43,6 +44,8 @@ namespace Example
         {
             var effects = Make<EffectsDatabaseSO>("Effects");
             effects.Elements = new EffectDefinitionSO[] { _efficiency };
+            Set(effects.SaveRegisters.ConditionRegisters, "_entries", new List<ConditionRegisters.Entry>
+                { new ConditionRegisters.Entry { Type = "ElleLia.VF.DateTime.Logic.DurationCondition", Register = new RegisterDefinition("duration") } });
             return effects;
         }
 
@@ -64,6 +67,7 @@ namespace Example
             Set(Set(Set(water.AddComponent<WaterCollectableInteractableInstaller>(), "Config", config),
                 "StagesObjects", new List<ExtractionStageObject> { Make<ExtractionStageObject>("_reference", stage) }), "_waterGameObject", surface);
             Box(water, new Vector3(0f, 0.2f, 0f), new Vector3(1.5f, 0.4f, 1.5f));
+            Guid(water);
             water.SetActive(true);
             Objects["water"] = water;
 
@@ -76,6 +80,7 @@ namespace Example
             Set(Set(Set(well.AddComponent<WindlassWellObjectInstaller>(), "_config", stationConfig), "_waterInstaller", waterInstaller),
                 "_stageData", Make<WorkStationStageData>("_name", new LocalizedString("Water", "windlass_well")));
             Box(well, new Vector3(0f, 0.75f, 0f), new Vector3(1f, 1.5f, 1f));
+            Guid(well);
             well.SetActive(true);
             Objects["well"] = well;
         }

@@ -39,6 +39,7 @@ namespace Example
             stump.AddComponent<ObjectInstaller>();
             Set(stump.AddComponent<WoodcuttingStumpObjectInstaller>(), "_data", data);
             Box(stump, new Vector3(0f, 0.4f, 0f), new Vector3(1f, 0.8f, 1f));
+            Guid(stump);
             stump.SetActive(true);
             Objects["woodcutting"] = stump;
         }

@@ -18,6 +18,8 @@ using ElleLia.VF.Interaction;
 using ElleLia.VF.Interaction.Data;
 using ElleLia.VF.Interaction.Logic;
 using ElleLia.VF.Interaction.Presentation;
+using ElleLia.VF.Save.Data;
+using ElleLia.VF.Save.Logic;
 using ElleLia.VF.Items.Data;
 using ElleLia.VF.Items.Inventory.Data;
 using ElleLia.VF.Items.Inventory.Equipment.Data;
@@ -54,6 +56,7 @@ namespace Example
         private readonly ItemCategorySO _pickaxes = Make<ItemCategorySO>("Pickaxes", "_name", "Pickaxe");
         private readonly List<ItemSchemeSO> _items = new List<ItemSchemeSO>();
         private readonly List<InteractionDefinitionSO> _interactions = new List<InteractionDefinitionSO>();
+        private readonly SaveSceneConfigSO _saveConfig = Make<SaveSceneConfigSO>("Save Config");
 
         public static World Build()
         {
@@ -123,7 +126,7 @@ namespace Example
             var chunksConfig = Make<ChunksSceneConfigSO>("Chunks Config", "_origin", new Vector3(-100f, 0f, -100f), "_chunkSize", 20f,
                 "_chunksCount", new Vector2Int(10, 10), "_activeRadius", 1);
             var extractionConfig = Make<ExtractionSceneConfigSO>("Extraction Config", "_collectAnimationDefinition", Action("Collect", 1f),
-                "_extractEvent", Sound("Extract"), "_destroyEvent", Sound("Deposit_Destroyed"), "_pickEvent", Sound("Pick"));
+                "_extractEvent", Sound("Extract"), "_destroyEvent", Sound("Deposit_Destroyed"), "_pickEvent", Sound("Pick"), "_extractionEfficiencyEffectDef", _efficiency);
             var interactionConfig = Make<InteractionSceneConfigSO>("Interaction Config", "_interactionAnimDefinition", Action("Strike", 1f));
 
             var installers = new List<ScriptableObjectInstaller>
@@ -137,6 +140,7 @@ namespace Example
                 Make<InteractionSceneInstaller>("Interaction", "_config", interactionConfig),
                 Make<InteractionPromptSceneInstaller>("Prompts"),
                 Make<ExtractionSceneInstaller>("Extraction", "_config", extractionConfig),
+                Make<SaveSceneInstaller>("Save", "_config", _saveConfig),
                 Make<PickableSceneInstaller>("Pickables", "_config", Make<PickableSceneConfigSO>("Pickables Config", "_pickUpEvent", Sound("Pick_Up"))),
             };
             var scene = Inactive("Scene");
@@ -181,10 +185,11 @@ namespace Example
             {
                 Tier(ToolData.Tier.Stone, 10), Tier(ToolData.Tier.Iron, 25),
             });
-            var config = Group("Rock", 10, "Stone", new[] { Stage(50, Loot("Stone", 2, 3)), Stage(50, Loot("Stone", 3, 3)) },
+            ExtractionGroupConfigSO Rocks(string p_name, uint p_id) => Group(p_name, p_id, "Stone", new[] { Stage(50, Loot("Stone", 2, 3)), Stage(50, Loot("Stone", 3, 3)) },
                 "_requireTool", true, "_toolCategory", _pickaxes, "_toolSlot", _hand, "_toolTiersConfig", tiers, "_requiredTier", ToolData.Tier.Iron,
                 "_extractionVfx", Prefab("Rock Dust"), "_vfxSpawnType", SpawnType.HitPoint, "_depositSwitch", Make<Switch>("_name", "Stone"));
-            Deposit<MineableInteractableInstaller>("rock", new Vector3(0f, 0f, 6f), config, 2);
+            Deposit<MineableInteractableInstaller>("rock", new Vector3(0f, 0f, 6f), Rocks("Rock", 10), 2);
+            Deposit<MineableInteractableInstaller>("boulder", new Vector3(12f, 0f, -6f), Rocks("Boulder", 15), 2);
         }
 
         private void BuildBush()
@@ -210,7 +215,7 @@ namespace Example
                 stages.Add(Make<ExtractionStageObject>("_reference", stage));
             }
             deposit.AddComponent<ObjectInstaller>();
-            Set(deposit.AddComponent<GuidObjectInstaller>(), "_guid", p_name);
+            Guid(deposit);
             Set(Set(deposit.AddComponent<TInstaller>(), "Config", p_config), "StagesObjects", stages);
             Box(deposit, new Vector3(0f, 0.6f, 0f), new Vector3(1.2f, 1.2f, 1.2f));
             deposit.SetActive(true);
@@ -262,6 +267,9 @@ namespace Example
             Engine.MarkAsAsset(prefab);
             return prefab;
         }
+
+        private static void Guid(GameObject p_object, string p_guid = null) =>
+            Set(p_object.AddComponent<GuidObjectInstaller>(), "_guid", p_guid ?? p_object.name);
 
         private static void Box(GameObject p_gameObject, Vector3 p_center, Vector3 p_size)
         {

@@ -42,8 +42,8 @@ namespace ElleLia.Tests
             Run(Mine);
             Assert.Equal("Extract Rock: 1/2", Objective());
             Run("wait 121," + Mine);
-            Assert.Equal("Extract Tree: 0/1", Objective());
-            Run("equip Axe,look tree,press E,wait 1,press E,wait 1,press E,wait 1");
+            Assert.Equal("Extract Boulder: 0/1", Objective());
+            Run(Mine.Replace("rock", "boulder") + ",equip Axe,look tree,press E,wait 1,press E,wait 1,press E,wait 1");
             Assert.Equal("Split Log: 0/1", Objective());
             Run("look fallen,wait 5,press E,wait 1,press E,wait 1,press E,wait 1,look log,press E,look woodcutting,press E,press F,wait 1");
             Assert.Null(Objective());

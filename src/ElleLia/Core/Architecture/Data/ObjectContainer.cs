@@ -15,5 +15,7 @@ namespace ElleLia.Core.Architecture.Data
 
         public GameObject GameObject { get; }
         public ISceneContainer Scene { get; }
+        // The prefab it was spawned from; null when placed.
+        public GameObject Prefab { get; internal set; }
     }
 }

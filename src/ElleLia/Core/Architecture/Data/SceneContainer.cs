@@ -23,12 +23,12 @@ namespace ElleLia.Core.Architecture.Data
 
         public GameObject InstantiatePrefab(GameObject p_prefab)
         {
-            return InstantiateInThisScene(() => Object.Instantiate(p_prefab));
+            return InstantiateInThisScene(p_prefab, () => Object.Instantiate(p_prefab));
         }
 
         public GameObject InstantiatePrefab(GameObject p_prefab, Vector3 p_position, Quaternion p_rotation)
         {
-            return InstantiateInThisScene(() => Object.Instantiate(p_prefab, p_position, p_rotation));
+            return InstantiateInThisScene(p_prefab, () => Object.Instantiate(p_prefab, p_position, p_rotation));
         }
 
         public T InstantiatePrefabForManager<T>(GameObject p_prefab)
@@ -46,14 +46,17 @@ namespace ElleLia.Core.Architecture.Data
             _objects.Remove(p_object);
         }
 
-        private GameObject InstantiateInThisScene(System.Func<GameObject> p_instantiate)
+        private GameObject InstantiateInThisScene(GameObject p_prefab, System.Func<GameObject> p_instantiate)
         {
             // The copy wakes inside Instantiate, so this scene is made the active one meanwhile.
             var previous = Active;
             Active = this;
             try
             {
-                return p_instantiate();
+                var copy = p_instantiate();
+                if (copy.GetComponent<Logic.ObjectInstaller>()?.ObjectContainer is ObjectContainer container)
+                    container.Prefab = p_prefab;
+                return copy;
             }
             finally
             {

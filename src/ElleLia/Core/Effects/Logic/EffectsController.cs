@@ -15,6 +15,7 @@ namespace ElleLia.Core.Effects.Logic
         protected List<TData> _datas = new List<TData>();
 
         public TDefinition Definition { get; }
+        EffectDefinitionSO IEffectsController.Definition => Definition;
         public IEnumerable<IEffectData> Datas => _datas.Cast<IEffectData>();
 
         protected EffectsController()

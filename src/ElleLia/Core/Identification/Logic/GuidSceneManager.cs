@@ -15,6 +15,8 @@ namespace ElleLia.Core.Identification.Logic
         {
         }
 
+        public IReadOnlyDictionary<string, IObjectContainer> Objects => _objects;
+
         public void Register(string p_guid, IObjectContainer p_object) => _objects[p_guid] = p_object;
 
         public IObjectContainer ResolveGuid(string p_guid) => _objects.GetValueOrDefault(p_guid);

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using ElleLia.Core.Architecture.Data;
 using ElleLia.Core.Architecture.Logic;
 
@@ -8,6 +9,8 @@ namespace ElleLia.Core.Identification.Logic
     /// </summary>
     public interface IGuidSceneManager : ILogicManager<ISceneContainer>
     {
+        IReadOnlyDictionary<string, IObjectContainer> Objects { get; }
+
         void Register(string p_guid, IObjectContainer p_object);
         IObjectContainer ResolveGuid(string p_guid);
     }

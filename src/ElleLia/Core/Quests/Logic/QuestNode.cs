@@ -36,6 +36,12 @@ namespace ElleLia.Core.Quests.Logic
         {
         }
 
+        internal string RegisterGuid => SaveRegisterGuid();
+
+        internal void Save(ISaveRegisterController p_register) => OnSave(p_register);
+
+        internal void Load(ILoadRegisterController p_register) => OnLoad(p_register);
+
         internal void Initialize(IObjectContainer p_player) => OnInitialize(p_player);
 
         internal void Enable(IObjectContainer p_player) => OnEnabled(p_player);

@@ -4,6 +4,7 @@ using ElleLia.Core.Architecture.Data;
 using ElleLia.Core.Architecture.Logic;
 using ElleLia.Core.Localization.Data;
 using ElleLia.Core.Quests.Data;
+using ElleLia.Core.Save.Logic;
 using UnityEngine;
 
 namespace ElleLia.Core.Quests.Logic
@@ -35,6 +36,31 @@ namespace ElleLia.Core.Quests.Logic
                 }
                 EnableNode(quest, 0);
             }
+        }
+
+        // Key i: quest i's current step; then a runtime register per node, in order.
+        public void Save(ISaveRegisterController p_register)
+        {
+            for (var index = 0; index < _quests.Count; index++)
+                p_register.SetValue((uint)index, _quests[index].Nodes.TakeWhile(p_node => !_activeNodes.Contains(p_node)).Count());
+            foreach (var node in _quests.SelectMany(p_quest => p_quest.Nodes))
+                p_register.SubscribeRuntimeRegisterSaveCallback(p_register.CreateRuntimeRegister(node.RegisterGuid), node.Save);
+        }
+
+        public void Load(ILoadRegisterController p_register)
+        {
+            var nodes = _quests.SelectMany(p_quest => p_quest.Nodes).ToList();
+            var next = 0;
+            p_register.SubscribeRuntimeRegisterLoadCallback(p_nodeRegister => nodes[next++].Load(p_nodeRegister));
+            for (var index = 0; index < _quests.Count; index++)
+            {
+                foreach (var node in _activeNodes.Where(_quests[index].Nodes.Contains).ToArray())
+                    node.Disable(Container);
+                _activeNodes.RemoveAll(_quests[index].Nodes.Contains);
+                EnableNode(_quests[index], p_register.GetValue<int>((uint)index));
+            }
+            foreach (var node in _activeNodes.ToArray())
+                node.OnAfterQuestLoaded();
         }
 
         private void EnableNode(QuestSO p_quest, int p_index)

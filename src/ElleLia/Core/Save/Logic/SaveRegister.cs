@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Globalization;
+using System.Text.Json.Serialization;
 using ElleLia.Core.Architecture.Data;
 using ElleLia.Core.Save.Data;
 
@@ -20,6 +21,7 @@ namespace ElleLia.Core.Save.Logic
         public Dictionary<uint, string> Values { get; set; } = new Dictionary<uint, string>();
         public List<SaveRegister> Runtime { get; set; } = new List<SaveRegister>();
 
+        [JsonIgnore]
         public RegisterDefinition Definition => new RegisterDefinition(DefinitionGuid);
 
         public void SetValue<T>(uint p_key, T p_value, bool p_overwrite = false)

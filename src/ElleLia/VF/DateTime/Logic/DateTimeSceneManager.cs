@@ -1,7 +1,9 @@
 using System.Collections.Generic;
 using ElleLia.Core.Architecture.Data;
 using ElleLia.Core.Architecture.Logic;
+using ElleLia.Core.Save.Logic;
 using ElleLia.VF.DateTime.Data;
+using ElleLia.VF.Save.Logic;
 using UnityEngine;
 using Zenject;
 
@@ -10,7 +12,7 @@ namespace ElleLia.VF.DateTime.Logic
     /// <summary>
     /// The game clock, advanced with frame time at the configured rate; fires the timers it reaches.
     /// </summary>
-    public class DateTimeSceneManager : LogicManager<ISceneContainer>, IDateTimeSceneManager, ITickable
+    public class DateTimeSceneManager : LogicManager<ISceneContainer>, IDateTimeSceneManager, ITickable, ISavableObjectManager
     {
         private readonly DateTimeSceneConfigSO _config;
         private readonly List<Timer> _timers = new List<Timer>();
@@ -22,6 +24,19 @@ namespace ElleLia.VF.DateTime.Logic
         }
 
         public GameDay Day { get; } = new GameDay();
+        public string SaveRegisterID => "6f0f3c1e-2d4b-4a8e-9c51-7d2b8e4a90c3";
+        public bool CanSaveObject => true;
+
+        public void Save(ISaveRegisterController p_register)
+        {
+            p_register.SetValue(0, _gameMinutes);
+        }
+
+        public void Load(ILoadRegisterController p_register)
+        {
+            _gameMinutes = p_register.GetValue<double>(0);
+            Day.TotalGameMinutes = (ulong)_gameMinutes;
+        }
 
         public Timer CreateTimer(ulong p_targetGameMinutes, object p_publisher, ulong p_repeatGameMinutes)
         {

@@ -1,4 +1,3 @@
-using System;
 using ElleLia.Core.Architecture.Data;
 using ElleLia.Core.Effects.Data;
 using ElleLia.Core.Save.Logic;
@@ -34,12 +33,12 @@ namespace ElleLia.VF.DateTime.Logic
 
         public void Save(ISaveRegisterController p_register)
         {
-            throw new NotImplementedException();
+            p_register.SetValue(0, _endMinute);
         }
 
         public void Load(ILoadRegisterController p_register)
         {
-            throw new NotImplementedException();
+            _endMinute = p_register.GetValue<ulong>(0);
         }
 
         private static ulong Now(ISceneContainer p_scene)
