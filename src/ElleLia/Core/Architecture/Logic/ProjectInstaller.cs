@@ -8,12 +8,10 @@ namespace ElleLia.Core.Architecture.Logic
     /// <summary>
     /// Builds the project container: its databases and the managers its installers bind.
     /// </summary>
-    public class ProjectInstaller : MonoBehaviour
+    public class ProjectInstaller : ContainerInstaller
     {
         [SerializeField]
         private List<ScriptableObject> _databases = new List<ScriptableObject>();
-        [SerializeField]
-        private List<ScriptableObjectInstaller> _installers = new List<ScriptableObjectInstaller>();
 
         public IProjectContainer Container { get; private set; }
 
@@ -26,34 +24,12 @@ namespace ElleLia.Core.Architecture.Logic
             var diContainer = new DiContainer();
             container.DiContainer = diContainer;
             diContainer.BindInstance<IProjectContainer>(container);
-            foreach (var installer in _installers)
-            {
-                diContainer.Inject(installer);
-                installer.InstallBindings();
-            }
-            diContainer.ResolveRoots();
-
-            ContainerLifecycle.Initialize(container);
+            Install(container, diContainer);
         }
 
-        private void OnEnable()
+        protected override void OnDestroy()
         {
-            ContainerLifecycle.Enable(Container);
-        }
-
-        private void OnDisable()
-        {
-            ContainerLifecycle.Disable(Container);
-        }
-
-        private void Update()
-        {
-            ContainerLifecycle.Tick(Container);
-        }
-
-        private void OnDestroy()
-        {
-            ContainerLifecycle.Dispose(Container);
+            base.OnDestroy();
             if (ProjectContainer.Current == Container)
                 ProjectContainer.Current = null;
         }

@@ -1,6 +1,4 @@
-using System.Collections.Generic;
 using ElleLia.Core.Architecture.Data;
-using UnityEngine;
 using Zenject;
 
 namespace ElleLia.Core.Architecture.Logic
@@ -9,11 +7,8 @@ namespace ElleLia.Core.Architecture.Logic
     /// Builds the scene container of the current project and makes it the active scene. All scene
     /// managers are created before any of them is initialized.
     /// </summary>
-    public class SceneInstaller : MonoBehaviour
+    public class SceneInstaller : ContainerInstaller
     {
-        [SerializeField]
-        private List<ScriptableObjectInstaller> _installers = new List<ScriptableObjectInstaller>();
-
         public ISceneContainer Container { get; private set; }
 
         private void Awake()
@@ -25,34 +20,12 @@ namespace ElleLia.Core.Architecture.Logic
 
             var diContainer = new DiContainer(project.DiContainer);
             diContainer.BindInstance<ISceneContainer>(container);
-            foreach (var installer in _installers)
-            {
-                diContainer.Inject(installer);
-                installer.InstallBindings();
-            }
-            diContainer.ResolveRoots();
-
-            ContainerLifecycle.Initialize(container);
+            Install(container, diContainer);
         }
 
-        private void OnEnable()
+        protected override void OnDestroy()
         {
-            ContainerLifecycle.Enable(Container);
-        }
-
-        private void OnDisable()
-        {
-            ContainerLifecycle.Disable(Container);
-        }
-
-        private void Update()
-        {
-            ContainerLifecycle.Tick(Container);
-        }
-
-        private void OnDestroy()
-        {
-            ContainerLifecycle.Dispose(Container);
+            base.OnDestroy();
             if (SceneContainer.Active == Container)
                 SceneContainer.Active = null;
         }
