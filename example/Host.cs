@@ -3,6 +3,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using ElleLia.Core.Architecture.Data;
+using ElleLia.VF.Construction.Data;
 using ElleLia.Core.Quests.Logic;
 using ElleLia.VF.Interaction.Presentation;
 using ElleLia.VF.Items.Inventory.Equipment.Logic;
@@ -41,14 +42,14 @@ namespace Example
             {
                 case "quit":
                     return false;
-                case "wait" when words.Length == 2:
-                    Frames(Seconds(words[1]));
+                case "wait" when words.Length == 2 && Seconds(words[1], out var seconds):
+                    Frames(seconds);
                     break;
                 case "press" when words.Length == 2:
                     Hold(words[1], World.FrameTime);
                     break;
-                case "hold" when words.Length == 3:
-                    Hold(words[1], Seconds(words[2]));
+                case "hold" when words.Length == 3 && Seconds(words[2], out var seconds):
+                    Hold(words[1], seconds);
                     break;
                 case "look" when words.Length == 2:
                     Look(words[1]);
@@ -91,7 +92,9 @@ namespace Example
             }
             var stacks = player.GetElement<IInventoryObjectManager>().Stacks.Select(p_stack => $"{p_stack.Item.Name} x{p_stack.Amount}");
             Console.WriteLine($"  inventory: {string.Join(", ", stacks)}");
-            Console.WriteLine($"  hand: {player.GetElement<IEquipmentPlayerManager>().GetItemInHand()?.Name ?? "empty"}" +
+            var hand = player.GetElement<IEquipmentPlayerManager>().GetItemInHand();
+            var durability = hand is ToolItem tool ? $" (durability {tool.Durability})" : "";
+            Console.WriteLine($"  hand: {hand?.Name ?? "empty"}{durability}" +
                 $"   carrying: {player.GetElement<ILargeResourceObjectManager>().CurrentType?.Name ?? "nothing"}");
             foreach (var node in player.GetElement<QuestsPlayerManager>().ActiveNodes)
                 Console.WriteLine($"  quest: {node.GetObjectiveText()}");
@@ -119,7 +122,8 @@ namespace Example
 
         private static string SavePath(string p_file) => Path.Combine(Path.GetTempPath(), p_file);
 
-        private static float Seconds(string p_text) => float.Parse(p_text, CultureInfo.InvariantCulture);
+        private static bool Seconds(string p_text, out float p_seconds) =>
+            float.TryParse(p_text, NumberStyles.Float, CultureInfo.InvariantCulture, out p_seconds);
 
         private static void Hold(string p_key, float p_seconds)
         {
@@ -140,11 +144,14 @@ namespace Example
         /// <summary>The player walks up to the object and faces it.</summary>
         private void Look(string p_name)
         {
-            if (!World.Objects.TryGetValue(p_name, out var target) || target == null)
+            var target = World.Find(p_name);
+            if (target == null)
             {
                 Console.WriteLine($"There is no {p_name} here.");
                 return;
             }
+            if (!target.activeInHierarchy)
+                Console.WriteLine($"{p_name}: hidden until the player comes near.");
 
             var targetPosition = target.transform.position;
             var away = World.Player.transform.position - targetPosition;

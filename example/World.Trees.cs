@@ -17,12 +17,10 @@ namespace Example
     {
         public const float LogLength = 2f;
 
-        private static World s_world;
         private readonly ItemCategorySO _axes = Make<ItemCategorySO>("Axes", "_name", "Axe");
 
         private void BuildTrees()
         {
-            s_world = this;
             const float trunkHeight = 6f;
             var stumpConfig = TreeGroup("Stump", 13, Stage(2), "_isRegenerable", false);
             var stump = Extractable<StumpInteractableInstaller>("Stump", "stump", stumpConfig, new Vector3(0.8f, 0.5f, 0.8f));
@@ -73,16 +71,10 @@ namespace Example
             return prefab;
         }
 
-        /// <summary>Lets `look` find an object spawned at run time, the first one still there.</summary>
-        private class Lookable : MonoBehaviour
+        /// <summary>Names an object spawned at run time for `look`.</summary>
+        public class Lookable : MonoBehaviour
         {
             public string Key;
-
-            private void Awake()
-            {
-                if (!s_world.Objects.TryGetValue(Key, out var seen) || seen == null)
-                    s_world.Objects[Key] = gameObject;
-            }
         }
     }
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using AK.Wwise;
 using ElleLia.Core.Animator.Data;
 using ElleLia.Core.Animator.Logic;
@@ -75,6 +76,15 @@ namespace Example
             world.BuildWoodcutting();
             world.BuildQuests();
             return world;
+        }
+
+        /// <summary>The placed object of that name, else the nearest spawned one.</summary>
+        public GameObject Find(string p_name)
+        {
+            if (Objects.TryGetValue(p_name, out var placed) && placed != null)
+                return placed;
+            return Object.FindObjectsOfType<Lookable>().Where(p_lookable => p_lookable.Key == p_name)
+                .OrderBy(p_lookable => (p_lookable.transform.position - Player.transform.position).sqrMagnitude).FirstOrDefault()?.gameObject;
         }
 
         public ItemSchemeSO Item(string p_name) => _items.Find(p_item => p_item.Data.Name == p_name);
@@ -244,8 +254,7 @@ namespace Example
             Fill(Make<T>(p_name, "_elementID", (UintID)p_id, "_data", Make<ItemData>("_name", p_name, "_icon", Sprite.Create(p_name))), p_fieldValues);
 
         private static ToolSchemeSO Tool(string p_name, uint p_id, ToolData.Tier p_tier, ItemCategorySO p_category) =>
-            Scheme<ToolSchemeSO>(p_name, p_id, "_category", p_category,
-                "_toolData", Make<ToolData>("_toolTier", p_tier, "_category", p_category, "_durabilityType", DurabilityType.Relative));
+            Scheme<ToolSchemeSO>(p_name, p_id, "_toolData", Make<ToolData>("_toolTier", p_tier, "_category", p_category, "_durabilityType", DurabilityType.Relative));
 
         private void Interaction(uint p_id, string p_name, string[] p_texts, params InteractionInputDefinition[] p_inputs) =>
             _interactions.Add(Make<InteractionDefinitionSO>(p_name, "_elementID", (UintID)p_id, "_inputs", p_inputs, "_texts", p_texts));

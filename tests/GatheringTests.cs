@@ -5,6 +5,7 @@ using ElleLia.VF.Interaction.Presentation;
 using ElleLia.VF.Items.Inventory.Logic;
 using Example;
 using TMPro;
+using UnityEngine.InputSystem;
 using UnityEngine.UI;
 using Xunit;
 
@@ -91,6 +92,18 @@ namespace ElleLia.Tests
 
             Assert.InRange(Amount("Berries"), 2, 4);
             Assert.True(Manager<CollectableInteractableManager>("bush").IsDestroyed);
+        }
+
+        [Fact]
+        public void TheCollectablePromptFillFollowsTheHoldAfterThePromptWasHidden()
+        {
+            Run("equip Iron Pickaxe", "look bush", "look rock", "look bush");
+            var hold = InputSystem.ListEnabledActions().First(p_action => p_action.name == "Interact Hold");
+            hold.Press();
+            Host.Frames(0.5f);
+            var panel = SceneContainer.Active.GetElement<IInteractionPromptSceneManager>().ShownPanel;
+            Assert.Equal(0.5f, panel.GetComponentsInChildren<Image>().Single(p_image => p_image.name == "Interaction_Fill").fillAmount);
+            hold.Release();
         }
 
         [Fact]

@@ -72,5 +72,17 @@ namespace ElleLia.Tests
             Assert.Equal(1, missing());
             Assert.Contains("[Error] There is no object with guid nowhere", log.ToString());
         }
+
+        [Fact]
+        public void StepsOnAnAlreadyDepletedObjectCompleteWhenEnabledOrAfterALoad()
+        {
+            Run(Mine);
+            Assert.Equal(1, Enable(Set(new ExtractionGuidQuestNode(), "_guid", "rock"))());
+
+            var byGroup = Set(Set(new ExtractionQuestNode(), "_groupConfig", Deposit("rock").Config), "_amount", 3);
+            var processed = Enable(byGroup);
+            byGroup.OnAfterQuestLoaded();
+            Assert.Equal(1, processed());
+        }
     }
 }

@@ -38,7 +38,7 @@ namespace ElleLia.Tests
             Run("look log,press E,look woodcutting,press E,look stones,press E,save save-tests.json,load save-tests.json");
             Assert.Equal((0, 1, true, 29), (Boulder().Data.CurrentDurability, Boulder().Data.CurrentStage, Boulder().IsDestroyed,
                 _host.World.Objects["boulder"].layer));
-            Assert.Equal(new Vector3(-6f, 0f, 0f), _host.World.Objects["stump"].transform.position);
+            Assert.Equal(new Vector3(-6f, 0f, 0f), _host.World.Find("stump").transform.position);
             Assert.True(_host.World.Objects["stones"] == null);
             Assert.True(_host.World.Objects["woodcutting"].transform.GetChild(0).gameObject.activeSelf);
             var player = ProjectContainer.Current.Player;

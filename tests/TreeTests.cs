@@ -18,7 +18,7 @@ namespace ElleLia.Tests
                 _host.Run(command);
         }
 
-        private GameObject Object(string p_name) => _host.World.Objects[p_name];
+        private GameObject Object(string p_name) => _host.World.Find(p_name);
 
         private T Manager<T>(string p_object) => Object(p_object).GetContainer().GetElement<T>(true);
 

@@ -7,6 +7,7 @@ using ElleLia.VF.Extraction.Data;
 using ElleLia.VF.Extraction.Logic;
 using ElleLia.VF.Interaction.Presentation;
 using ElleLia.VF.Items.Data;
+using ElleLia.VF.Items.Inventory.Equipment.Logic;
 using ElleLia.VF.Items.Inventory.Logic;
 using Example;
 using UnityEngine;
@@ -38,12 +39,13 @@ namespace ElleLia.Tests
         [Fact]
         public void FillingSwapsTheWaterskinForDirtyWaterAndDrinkingAppliesTheEffect()
         {
-            Run("look water", "hold F 1.1");
+            Run("equip Waterskin", "look water", "hold F 1");
             Assert.Equal(0, Amount("Waterskin"));
+            Assert.Null(Player.GetElement<IEquipmentPlayerManager>().GetItemInHand());
             Assert.Equal(1, Amount("Dirty Water"));
             Assert.Empty(Efficiency.Datas);
 
-            Run("hold E 1.1");
+            Run("hold E 1");
             Assert.Equal(Player, Efficiency.Datas.Single().Container);
         }
 
@@ -51,7 +53,7 @@ namespace ElleLia.Tests
         public void FillingWithoutAWaterskinIsRefused()
         {
             var water = Manager<WaterCollectableInteractableManager>("water");
-            Run("look water", "hold F 1.1", "hold F 1.1");
+            Run("look water", "hold F 1", "hold F 1");
 
             Assert.Equal(1, Amount("Dirty Water"));
             Assert.Equal(2, water.Data.CurrentDurability);
@@ -64,7 +66,7 @@ namespace ElleLia.Tests
         {
             var water = Manager<WaterCollectableInteractableManager>("water");
             var well = Manager<WindlassWellObjectManager>("well");
-            Run("look water", "hold E 1.1", "hold E 1.1", "hold E 1.1");
+            Run("look water", "hold E 1", "hold E 1", "hold E 1");
             Assert.True(water.IsDestroyed);
             Assert.False(_host.World.Objects["water"].transform.GetChild(1).gameObject.activeSelf);
 

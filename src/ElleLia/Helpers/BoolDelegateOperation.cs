@@ -5,7 +5,6 @@ namespace ElleLia.Helpers
     /// </summary>
     public enum BoolDelegateOperation
     {
-        And,
-        Or
+        And
     }
 }

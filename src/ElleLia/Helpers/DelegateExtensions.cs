@@ -1,5 +1,3 @@
-using System;
-
 namespace ElleLia.Helpers
 {
     /// <summary>
@@ -7,32 +5,21 @@ namespace ElleLia.Helpers
     /// </summary>
     public static class DelegateExtensions
     {
+        // And: every member is asked, and all must answer true.
         public static bool InvokeAllMembers(this BoolDelegate p_delegate, BoolDelegateOperation p_operation)
         {
-            bool result = p_operation == BoolDelegateOperation.And;
+            bool result = true;
             foreach (BoolDelegate member in p_delegate.GetInvocationList())
-            {
-                bool value = member();
-                result = p_operation == BoolDelegateOperation.And ? result && value : result || value;
-            }
-
+                result &= member();
             return result;
         }
 
+        // Plus: the sum of every member's result.
         public static float InvokeAllMembers<T>(this FloatDelegate<T> p_delegate, MathDelegateOperation p_operation, T p_arg)
         {
-            float result = p_operation == MathDelegateOperation.Plus ? 0f : 1f;
+            float result = 0f;
             foreach (FloatDelegate<T> member in p_delegate.GetInvocationList())
-            {
-                float value = member(p_arg);
-                result = p_operation switch
-                {
-                    MathDelegateOperation.Plus => result + value,
-                    MathDelegateOperation.Multiply => result * value,
-                    _ => throw new ArgumentOutOfRangeException(nameof(p_operation))
-                };
-            }
-
+                result += member(p_arg);
             return result;
         }
     }

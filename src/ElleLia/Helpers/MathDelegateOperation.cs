@@ -5,7 +5,6 @@ namespace ElleLia.Helpers
     /// </summary>
     public enum MathDelegateOperation
     {
-        Plus,
-        Multiply
+        Plus
     }
 }

@@ -21,8 +21,6 @@ namespace ElleLia.Core.Animator.Logic
         }
 
         public AnimatorEvents Events { get; } = new AnimatorEvents();
-        public bool IsPlaying => _playback != null;
-
         public AnimationPlayback Play(AnimationActionSO p_action)
         {
             return Play(p_action, new AnimationPlayConfiguration { PlaySetMode = PlaySetMode.Break });

@@ -11,7 +11,6 @@ namespace ElleLia.Core.Animator.Logic
     public interface IAnimatorObjectManager : ILogicManager<IObjectContainer>
     {
         AnimatorEvents Events { get; }
-        bool IsPlaying { get; }
 
         event Action<string> OnAnimationEnded;
 

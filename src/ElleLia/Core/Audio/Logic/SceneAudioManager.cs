@@ -20,9 +20,7 @@ namespace ElleLia.Core.Audio.Logic
             p_event?.Post(p_gameObject);
         }
 
-        /// <summary>
-        /// The switch is set first so the event plays with it.
-        /// </summary>
+        // The switch is set first so the event plays with it.
         public void PostAndSwitch(Event p_event, Switch p_switch, GameObject p_gameObject)
         {
             p_switch?.SetValue(p_gameObject);

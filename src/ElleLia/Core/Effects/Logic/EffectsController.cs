@@ -15,7 +15,6 @@ namespace ElleLia.Core.Effects.Logic
         protected List<TData> _datas = new List<TData>();
 
         public TDefinition Definition { get; }
-        EffectDefinitionSO IEffectsController.Definition => Definition;
         public IEnumerable<IEffectData> Datas => _datas.Cast<IEffectData>();
 
         protected EffectsController()
@@ -30,7 +29,7 @@ namespace ElleLia.Core.Effects.Logic
         // A controller made without a definition takes every definition of its type.
         public bool Controls(EffectDefinitionSO p_definition)
         {
-            return p_definition is TDefinition;
+            return Definition != null ? Definition == p_definition : p_definition is TDefinition;
         }
 
         public abstract IEffectData CreateEffectData(IObjectContainer p_container, ICondition[] p_conditions, IEffectParameters p_effectParameters);

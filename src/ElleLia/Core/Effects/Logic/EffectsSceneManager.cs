@@ -3,6 +3,7 @@ using System.Linq;
 using ElleLia.Core.Architecture.Data;
 using ElleLia.Core.Architecture.Logic;
 using ElleLia.Core.Effects.Data;
+using ElleLia.Core.Save.Logic;
 using Zenject;
 
 namespace ElleLia.Core.Effects.Logic
@@ -35,6 +36,29 @@ namespace ElleLia.Core.Effects.Logic
             var data = controller.CreateEffectData(p_container, p_conditions, p_parameters.Copy());
             controller.AddEffectData(data);
             return data;
+        }
+
+        // Each effect in a runtime register named by the place of its controller.
+        public void Save(ISaveRegisterController p_register)
+        {
+            var database = Container.Project.Databases.GetElement<EffectsDatabaseSO>(true);
+            for (var index = 0; index < _controllers.Count; index++)
+            {
+                foreach (var data in _controllers[index].Datas)
+                    p_register.SubscribeRuntimeRegisterSaveCallback(p_register.CreateRuntimeRegister(index.ToString()), p_effect => data.Save(p_effect, database));
+            }
+        }
+
+        public void Load(ILoadRegisterController p_register)
+        {
+            var database = Container.Project.Databases.GetElement<EffectsDatabaseSO>(true);
+            p_register.SubscribeRuntimeRegisterLoadCallback(p_effect =>
+            {
+                var controller = _controllers[int.Parse(p_effect.Definition.Guid)];
+                var data = controller.CreateEffectData(null, null, null);
+                data.Load(p_effect, database, Container.Project);
+                controller.AddEffectData(data);
+            });
         }
 
         public void Tick()

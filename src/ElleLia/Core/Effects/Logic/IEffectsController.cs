@@ -9,7 +9,6 @@ namespace ElleLia.Core.Effects.Logic
     /// </summary>
     public interface IEffectsController
     {
-        EffectDefinitionSO Definition { get; }
         IEnumerable<IEffectData> Datas { get; }
 
         bool Controls(EffectDefinitionSO p_definition);

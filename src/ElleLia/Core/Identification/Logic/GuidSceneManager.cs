@@ -19,6 +19,7 @@ namespace ElleLia.Core.Identification.Logic
 
         public void Register(string p_guid, IObjectContainer p_object) => _objects[p_guid] = p_object;
 
-        public IObjectContainer ResolveGuid(string p_guid) => _objects.GetValueOrDefault(p_guid);
+        public IObjectContainer ResolveGuid(string p_guid) =>
+            _objects.TryGetValue(p_guid, out var container) && container.GameObject != null ? container : null;
     }
 }

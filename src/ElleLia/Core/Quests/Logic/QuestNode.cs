@@ -42,7 +42,12 @@ namespace ElleLia.Core.Quests.Logic
 
         internal void Load(ILoadRegisterController p_register) => OnLoad(p_register);
 
-        internal void Initialize(IObjectContainer p_player) => OnInitialize(p_player);
+        internal void Initialize(IObjectContainer p_player)
+        {
+            ResetData();
+            OnInitialize(p_player);
+        }
+
 
         internal void Enable(IObjectContainer p_player) => OnEnabled(p_player);
 

@@ -12,7 +12,7 @@ namespace ElleLia.Core.Quests.Logic
     /// <summary>
     /// Runs the player's quests: a quest's current step is enabled until it publishes its process.
     /// </summary>
-    public class QuestsPlayerManager : LogicManager<IObjectContainer>
+    public class QuestsPlayerManager : LogicManager<IObjectContainer>, IDisposeElement
     {
         private readonly IReadOnlyList<QuestSO> _quests;
         private readonly List<QuestNode> _activeNodes = new List<QuestNode>();
@@ -36,6 +36,15 @@ namespace ElleLia.Core.Quests.Logic
                 }
                 EnableNode(quest, 0);
             }
+        }
+
+        public void DisposeElement()
+        {
+            foreach (var node in _activeNodes)
+                node.Disable(Container);
+            _activeNodes.Clear();
+            foreach (var node in _quests.SelectMany(p_quest => p_quest.Nodes))
+                node.OnProcess -= ProcessHandler;
         }
 
         // Key i: quest i's current step; then a runtime register per node, in order.

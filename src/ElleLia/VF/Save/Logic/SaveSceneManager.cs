@@ -5,7 +5,6 @@ using System.Text.Json;
 using System.Text.Json.Serialization;
 using ElleLia.Core.Architecture.Data;
 using ElleLia.Core.Architecture.Logic;
-using ElleLia.Core.Effects.Data;
 using ElleLia.Core.Effects.Logic;
 using ElleLia.Core.Identification.Logic;
 using ElleLia.Core.Quests.Logic;
@@ -16,7 +15,8 @@ using UnityEngine;
 namespace ElleLia.VF.Save.Logic
 {
     /// <summary>
-    /// Saves the scene to one JSON file and loads it back (DESIGN.md 3.8).
+    /// Saves the scene to one JSON file and loads it back: placed objects by guid, spawned ones by
+    /// prefab and place, then the effects and the quests.
     /// </summary>
     public class SaveSceneManager : LogicManager<ISceneContainer>
     {
@@ -31,8 +31,7 @@ namespace ElleLia.VF.Save.Logic
         }
 
         private IReadOnlyDictionary<string, IObjectContainer> Placed => Container.GetElement<IGuidSceneManager>(true).Objects;
-        private EffectsDatabaseSO Effects => Container.Project.Databases.GetElement<EffectsDatabaseSO>(true);
-        private IEnumerable<IEffectsController> Controllers => Container.GetElement<IEffectsSceneManager>(true).Controllers;
+        private EffectsSceneManager Effects => Container.GetElement<EffectsSceneManager>(true);
         private QuestsPlayerManager Quests => Container.Project.Player.GetElement<QuestsPlayerManager>(true);
         private IEnumerable<object> Elements => Container.Elements.Concat(Container.Project.Elements);
 
@@ -48,16 +47,16 @@ namespace ElleLia.VF.Save.Logic
             };
             foreach (ObjectContainer container in Container.Objects.Where(p_object => _config.Prefabs.Contains(((ObjectContainer)p_object).Prefab)))
             {
-                var (position, rotation) = (container.GameObject.transform.position, container.GameObject.transform.rotation);
+                var transform = container.GameObject.transform;
+                var (position, rotation, scale) = (transform.position, transform.rotation, transform.localScale);
                 file.Objects.Add(new SavedObject
                 {
                     Prefab = container.Prefab.name,
-                    Place = new[] { position.x, position.y, position.z, rotation.x, rotation.y, rotation.z, rotation.w },
+                    Place = new[] { position.x, position.y, position.z, rotation.x, rotation.y, rotation.z, rotation.w, scale.x, scale.y, scale.z },
                     Registers = SaveElements(container.Elements),
                 });
             }
-            file.Effects = Controllers.SelectMany(p_controller => p_controller.Datas.Select(p_data =>
-                Register(p_controller.Definition.ElementID.ToString(), p_register => p_data.Save(p_register, Effects)))).ToList();
+            file.Effects = Register("effects", Effects.Save);
             file.Quests = Register("quests", Quests.Save);
             File.WriteAllText(p_path, JsonSerializer.Serialize(file, s_options));
         }
@@ -75,22 +74,17 @@ namespace ElleLia.VF.Save.Logic
             LoadElements(Elements, file.Elements);
             foreach (var (saved, container) in file.Objects.Select(p_saved => (p_saved, p_saved.Prefab == null ? Placed[p_saved.Guid] : Spawn(p_saved))).ToList())
                 LoadElements(container.Elements, saved.Registers);
-            foreach (var register in file.Effects)
-            {
-                var definition = Effects.GetElementByID(uint.Parse(register.Id), true);
-                var controller = Controllers.First(p_controller => p_controller.Controls(definition));
-                var data = controller.CreateEffectData(null, null, null);
-                data.Load(register, Effects, Container.Project);
-                controller.AddEffectData(data);
-            }
+            Effects.Load(file.Effects);
             Quests.Load(file.Quests);
         }
 
         private IObjectContainer Spawn(SavedObject p_saved)
         {
             var place = p_saved.Place;
-            return Container.InstantiatePrefab(_config.Prefabs.First(p_prefab => p_prefab.name == p_saved.Prefab),
-                new Vector3(place[0], place[1], place[2]), new Quaternion(place[3], place[4], place[5], place[6])).GetContainer();
+            var copy = Container.InstantiatePrefab(_config.Prefabs.First(p_prefab => p_prefab.name == p_saved.Prefab),
+                new Vector3(place[0], place[1], place[2]), new Quaternion(place[3], place[4], place[5], place[6]));
+            copy.transform.localScale = new Vector3(place[7], place[8], place[9]);
+            return copy.GetContainer();
         }
 
         private static List<SaveRegister> SaveElements(IEnumerable<object> p_elements)
@@ -121,11 +115,11 @@ namespace ElleLia.VF.Save.Logic
             public List<string> Destroyed { get; set; }
             public List<SaveRegister> Elements { get; set; }
             public List<SavedObject> Objects { get; set; }
-            public List<SaveRegister> Effects { get; set; }
+            public SaveRegister Effects { get; set; }
             public SaveRegister Quests { get; set; }
         }
 
-        // Guid for a placed object; prefab name and place (position, rotation) for a spawned one.
+        // Guid for a placed object; prefab name and place (position, rotation, scale) for a spawned one.
         private class SavedObject
         {
             public string Guid { get; set; }

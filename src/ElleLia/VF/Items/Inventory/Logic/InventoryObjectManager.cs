@@ -4,6 +4,7 @@ using ElleLia.Core.Architecture.Logic;
 using ElleLia.VF.Construction.Data;
 using ElleLia.VF.Items.Data;
 using ElleLia.VF.Items.Inventory.Data;
+using ElleLia.VF.Items.Inventory.Equipment.Logic;
 using UnityEngine;
 
 namespace ElleLia.VF.Items.Inventory.Logic
@@ -56,8 +57,10 @@ namespace ElleLia.VF.Items.Inventory.Logic
                 int taken = Mathf.Min(stack.Amount, p_amount);
                 stack.Amount -= taken;
                 p_amount -= taken;
-                if (stack.Amount == 0)
-                    _stacks.RemoveAt(i);
+                if (stack.Amount > 0)
+                    continue;
+                _stacks.RemoveAt(i);
+                Container.GetElement<EquipmentObjectManager>()?.Unequip(stack);
             }
         }
 

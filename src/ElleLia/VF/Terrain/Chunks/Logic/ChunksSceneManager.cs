@@ -25,8 +25,6 @@ namespace ElleLia.VF.Terrain.Chunks.Logic
             _config = p_config;
         }
 
-        public ChunksSceneConfigSO Config => _config;
-
         public ChunksHolder<T> CreateChunkHolder<T>() where T : IChunk, new()
         {
             return new ChunksHolder<T>(_config);

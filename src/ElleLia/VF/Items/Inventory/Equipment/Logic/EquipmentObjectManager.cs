@@ -55,14 +55,20 @@ namespace ElleLia.VF.Items.Inventory.Equipment.Logic
             if (_hand.ItemStack == p_stack)
                 return;
             if (_hand.HasItem)
-            {
-                var previous = _hand.ItemStack.Item;
-                _hand.ItemStack = null;
-                OnUnequipped?.Invoke(_hand, previous);
-            }
+                Unequip(_hand.ItemStack);
             _hand.ItemStack = p_stack;
             OnEquipped?.Invoke(_hand);
             Container.GetElement<IAnimatorObjectManager>()?.Play(_equipAnimation);
+        }
+
+        // Empties the slots holding the stack, e.g. once the inventory has given it away.
+        internal void Unequip(ItemStack p_stack)
+        {
+            foreach (var slot in _slots.FindAll(p_slot => p_slot.ItemStack == p_stack))
+            {
+                slot.ItemStack = null;
+                OnUnequipped?.Invoke(slot, p_stack.Item);
+            }
         }
     }
 }
