@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using AK.Wwise;
 using ElleLia.Core.Architecture.Data;
 using ElleLia.Core.Architecture.Logic;
-using ElleLia.Core.Detection.Logic;
 using ElleLia.Core.Time.Logic;
 using ElleLia.VF.Construction.Data;
 using ElleLia.VF.DateTime.Data;
@@ -10,7 +9,6 @@ using ElleLia.VF.Extraction.Data;
 using ElleLia.VF.Extraction.Logic;
 using ElleLia.VF.Items.Data;
 using UnityEngine;
-using Zenject;
 using static Example.Serialized;
 
 namespace Example

@@ -29,7 +29,6 @@ using ElleLia.VF.Items.Inventory.Logic;
 using ElleLia.VF.LargeResources.Logic;
 using ElleLia.VF.Settlement.Logic;
 using ElleLia.VF.Terrain.Chunks.Logic;
-using ElleLia.VF.Terrain.Data;
 using UnityEngine;
 using UnityEngine.InputSystem;
 using Zenject;

@@ -2,7 +2,6 @@ using System.Linq;
 using ElleLia.Core.Architecture.Data;
 using ElleLia.VF.Extraction.Logic;
 using ElleLia.VF.Interaction.Presentation;
-using ElleLia.VF.Items.Inventory.Logic;
 using Example;
 using TMPro;
 using UnityEngine.InputSystem;
@@ -11,27 +10,8 @@ using Xunit;
 
 namespace ElleLia.Tests
 {
-    public class GatheringTests
+    public class GatheringTests : GameTest
     {
-        private readonly Host _host = new Host();
-
-        private void Run(params string[] p_commands)
-        {
-            foreach (var command in p_commands)
-                _host.Run(command);
-        }
-
-        private T Manager<T>(string p_object) => _host.World.Objects[p_object].GetContainer().GetElement<T>(true);
-
-        private int Amount(string p_item) => ProjectContainer.Current.Player.GetElement<IInventoryObjectManager>().Stacks
-            .Where(p_stack => p_stack.Item.Name == p_item).Sum(p_stack => p_stack.Amount);
-
-        private void Strike(int p_times)
-        {
-            for (var index = 0; index < p_times; index++)
-                Run("press E", "wait 1");
-        }
-
         [Fact]
         public void MiningARockToDepletionGivesItsLootAndItRegrowsOnTheClock()
         {

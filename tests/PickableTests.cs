@@ -1,33 +1,20 @@
-using System.Linq;
 using ElleLia.Core.Architecture.Data;
 using ElleLia.VF.Extraction.Logic;
 using ElleLia.VF.Interaction.Presentation;
 using ElleLia.VF.Items.Data;
 using ElleLia.VF.Items.Inventory.Equipment.Logic;
 using ElleLia.VF.Items.Inventory.Logic;
-using Example;
 using TMPro;
 using UnityEngine;
 using Xunit;
 
 namespace ElleLia.Tests
 {
-    public class PickableTests
+    public class PickableTests : GameTest
     {
-        private readonly Host _host = new Host();
-
-        private void Run(params string[] p_commands)
-        {
-            foreach (var command in p_commands)
-                _host.Run(command);
-        }
-
         private GameObject Placed(string p_name) => _host.World.Objects[p_name];
 
-        private int Amount(string p_item) => ProjectContainer.Current.Player.GetElement<IInventoryObjectManager>().Stacks
-            .Where(p_stack => p_stack.Item.Name == p_item).Sum(p_stack => p_stack.Amount);
-
-        private Item Hand => ProjectContainer.Current.Player.GetElement<IEquipmentPlayerManager>().GetItemInHand();
+        private Item Hand => Player.GetElement<IEquipmentPlayerManager>().GetItemInHand();
 
         private void Walk(float p_x)
         {
@@ -60,7 +47,7 @@ namespace ElleLia.Tests
         [Fact]
         public void AFullInventoryLeavesThePickableAndEquipsNothing()
         {
-            var inventory = ProjectContainer.Current.Player.GetElement<IInventoryObjectManager>();
+            var inventory = Player.GetElement<IInventoryObjectManager>();
             while (inventory.Add(_host.World.Item("Stone Pickaxe").CreateEntityInstance(SceneContainer.Active))) { }
 
             Run("look hatchet", "press E");

@@ -1,38 +1,24 @@
 using System;
 using System.IO;
 using System.Linq;
-using ElleLia.Core.Architecture.Data;
 using ElleLia.Core.Quests.Logic;
 using ElleLia.VF.Extraction.Logic;
-using Example;
 using Xunit;
 using static Example.Serialized;
 
 namespace ElleLia.Tests
 {
-    public class QuestTests
+    public class QuestTests : GameTest
     {
         private const string Mine = "equip Iron Pickaxe,look rock,press E,wait 1,press E,wait 1,press E,wait 1,press E,wait 1";
-        private readonly Host _host = new Host();
-        private readonly IObjectContainer _player = ProjectContainer.Current.Player;
-
-        private string Objective() => _player.GetElement<QuestsPlayerManager>().ActiveNodes.SingleOrDefault()?.GetObjectiveText();
-
-        private IExtractionInteractableManager Deposit(string p_name) =>
-            _host.World.Objects[p_name].GetContainer().GetElement<IExtractionInteractableManager>();
-
-        private void Run(string p_commands)
-        {
-            foreach (var command in p_commands.Split(','))
-                _host.Run(command);
-        }
+        private string Objective() => Player.GetElement<QuestsPlayerManager>().ActiveNodes.SingleOrDefault()?.GetObjectiveText();
 
         private Func<int> Enable(QuestNode p_node)
         {
             var processed = 0;
             p_node.OnProcess += p_done => processed++;
-            p_node.Initialize(_player);
-            p_node.Enable(_player);
+            p_node.Initialize(Player);
+            p_node.Enable(Player);
             return () => processed;
         }
 
@@ -52,9 +38,9 @@ namespace ElleLia.Tests
         [Fact]
         public void AnExtractionStepMatchesByGroupWhenSetAndByTypeOtherwise()
         {
-            var bush = Deposit("bush").Config.Type;
+            var bush = Manager<IExtractionInteractableManager>("bush").Config.Type;
             var byType = Enable(Set(new ExtractionQuestNode(), "_extractionType", bush));
-            var byGroup = Enable(Set(Set(new ExtractionQuestNode(), "_extractionType", bush), "_groupConfig", Deposit("rock").Config));
+            var byGroup = Enable(Set(Set(new ExtractionQuestNode(), "_extractionType", bush), "_groupConfig", Manager<IExtractionInteractableManager>("rock").Config));
             Run(Mine);
             Assert.Equal((0, 1), (byType(), byGroup()));
             Run("look bush,press E,wait 1");
@@ -79,7 +65,7 @@ namespace ElleLia.Tests
             Run(Mine);
             Assert.Equal(1, Enable(Set(new ExtractionGuidQuestNode(), "_guid", "rock"))());
 
-            var byGroup = Set(Set(new ExtractionQuestNode(), "_groupConfig", Deposit("rock").Config), "_amount", 3);
+            var byGroup = Set(Set(new ExtractionQuestNode(), "_groupConfig", Manager<IExtractionInteractableManager>("rock").Config), "_amount", 3);
             var processed = Enable(byGroup);
             byGroup.OnAfterQuestLoaded();
             Assert.Equal(1, processed());

@@ -8,22 +8,13 @@ using ElleLia.Core.Quests.Logic;
 using ElleLia.Core.Save.Data;
 using ElleLia.Core.Save.Logic;
 using ElleLia.VF.Extraction.Logic;
-using Example;
 using UnityEngine;
 using Xunit;
 
 namespace ElleLia.Tests
 {
-    public class SaveTests
+    public class SaveTests : GameTest
     {
-        private readonly Host _host = new Host();
-
-        private void Run(string p_commands)
-        {
-            foreach (var command in p_commands.Split(','))
-                _host.Run(command);
-        }
-
         private IExtractionInteractableManager Boulder() =>
             _host.World.Objects["boulder"].GetContainer().GetElement<IExtractionInteractableManager>();
 

@@ -1,5 +1,4 @@
 using System.Linq;
-using ElleLia.Core.Architecture.Data;
 using ElleLia.VF.Extraction.Data;
 using ElleLia.VF.Extraction.Logic;
 using Example;
@@ -8,26 +7,8 @@ using Xunit;
 
 namespace ElleLia.Tests
 {
-    public class TreeTests
+    public class TreeTests : GameTest
     {
-        private readonly Host _host = new Host();
-
-        private void Run(params string[] p_commands)
-        {
-            foreach (var command in p_commands)
-                _host.Run(command);
-        }
-
-        private GameObject Object(string p_name) => _host.World.Find(p_name);
-
-        private T Manager<T>(string p_object) => Object(p_object).GetContainer().GetElement<T>(true);
-
-        private void Strike(int p_times)
-        {
-            for (var index = 0; index < p_times; index++)
-                Run("press E", "wait 1");
-        }
-
         private TreeInteractableManager Fell()
         {
             var tree = Manager<TreeInteractableManager>("tree");

@@ -8,33 +8,17 @@ using ElleLia.VF.Extraction.Logic;
 using ElleLia.VF.Interaction.Presentation;
 using ElleLia.VF.Items.Data;
 using ElleLia.VF.Items.Inventory.Equipment.Logic;
-using ElleLia.VF.Items.Inventory.Logic;
 using Example;
 using UnityEngine;
 using Xunit;
 
 namespace ElleLia.Tests
 {
-    public class WaterTests
+    public class WaterTests : GameTest
     {
-        private readonly Host _host = new Host();
-
-        private void Run(params string[] p_commands)
-        {
-            foreach (var command in p_commands)
-                _host.Run(command);
-        }
-
-        private T Manager<T>(string p_object) => _host.World.Objects[p_object].GetContainer().GetElement<T>(true);
-
-        private static IObjectContainer Player => ProjectContainer.Current.Player;
-
         private static IEffectsSceneManager Effects => SceneContainer.Active.GetElement<IEffectsSceneManager>(true);
 
         private static IEffectsController Efficiency => Effects.Controllers.OfType<ExtractionEfficiencyEffectController>().Single();
-
-        private int Amount(string p_item) => Player.GetElement<IInventoryObjectManager>().Stacks
-            .Where(p_stack => p_stack.Item.Name == p_item).Sum(p_stack => p_stack.Amount);
 
         [Fact]
         public void FillingSwapsTheWaterskinForDirtyWaterAndDrinkingAppliesTheEffect()
