@@ -1,4 +1,5 @@
 using ElleLia.Core.Architecture.Data;
+using ElleLia.Core.Save.Logic;
 using ElleLia.VF.Extraction.Logic;
 using ElleLia.VF.Interaction.Presentation;
 using ElleLia.VF.Items.Data;
@@ -91,6 +92,19 @@ namespace ElleLia.Tests
             Assert.False(Placed("stones").activeSelf);
             Run("look stones");
             Assert.False(Placed("distant-stones").activeSelf);
+        }
+
+        [Fact]
+        public void ALoadedPickableTakesTheSchemeOfItsSavedIdAndLeavesTheSharedSchemesAsTheyAre()
+        {
+            var flint = Manager<PickableObjectManager>("flint");
+            var scheme = flint.ItemScheme;
+            var register = new SaveRegister();
+            Manager<PickableObjectManager>("stones").Save(register);
+            flint.Load(register);
+
+            Assert.Same(Manager<PickableObjectManager>("stones").ItemScheme, flint.ItemScheme);
+            Assert.Equal((UintID)40, scheme.ElementID);
         }
 
         [Fact]

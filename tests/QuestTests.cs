@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using ElleLia.Core.Quests.Logic;
 using ElleLia.VF.Extraction.Logic;
+using UnityEngine.Localization;
 using Xunit;
 using static Example.Serialized;
 
@@ -53,9 +54,10 @@ namespace ElleLia.Tests
             var log = new StringWriter();
             var console = Console.Out;
             Console.SetOut(log);
-            var missing = Enable(Set(new ExtractionGuidQuestNode(), "_guid", "nowhere"));
+            var node = Set(Set(new ExtractionGuidQuestNode(), "_guid", "nowhere"), "_objectiveText", new LocalizedString("Quests", "extraction"));
+            var missing = Enable(node);
             Console.SetOut(console);
-            Assert.Equal(1, missing());
+            Assert.Equal((1, "Extract : 1/1"), (missing(), node.GetObjectiveText()));
             Assert.Contains("[Error] There is no object with guid nowhere", log.ToString());
         }
 
@@ -66,9 +68,10 @@ namespace ElleLia.Tests
             Assert.Equal(1, Enable(Set(new ExtractionGuidQuestNode(), "_guid", "rock"))());
 
             var byGroup = Set(Set(new ExtractionQuestNode(), "_groupConfig", Manager<IExtractionInteractableManager>("rock").Config), "_amount", 3);
+            Set(byGroup, "_objectiveText", new LocalizedString("Quests", "extraction"));
             var processed = Enable(byGroup);
             byGroup.OnAfterQuestLoaded();
-            Assert.Equal(1, processed());
+            Assert.Equal((1, "Extract Rock: 3/3"), (processed(), byGroup.GetObjectiveText()));
         }
     }
 }

@@ -106,7 +106,7 @@ namespace ElleLia.VF.Extraction.Logic
         {
             return new object[]
             {
-                _extractionManager.Config.Type.Name,
+                _extractionManager?.Config.Type.Name,
                 Mathf.Min(_counter, 1),
                 1
             };

@@ -290,9 +290,9 @@ namespace ElleLia.VF.Extraction.Logic
 				return;
 			}
 			this.AddItemsToInventory();
-			// A RegenerationTime of zero skips the timer; in that case regrowth happens
-			// immediately below, once the last stage is gone.
-			if (this._groupConfig.IsRegenerable && this.Config.RegenerationTime > 0)
+			// The timer starts once the last stage is gone. A RegenerationTime of zero skips it;
+			// in that case regrowth happens immediately below.
+			if (this._groupConfig.IsRegenerable && this.Config.RegenerationTime > 0 && this._extractionObjectData.CurrentStage + 1 >= this._groupConfig.Stages.Length)
 			{
 				this.CreateRegenerationTimer();
 			}

@@ -91,7 +91,7 @@ namespace ElleLia.VF.Extraction.Logic
         {
             return new object[]
             {
-                _extractionType.Name,
+                _extractionType != null ? _extractionType.Name : _groupConfig.Type.Name,
                 Mathf.Min(_counter, _amount),
                 _amount
             };

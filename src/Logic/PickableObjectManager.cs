@@ -26,7 +26,7 @@ namespace ElleLia.VF.Extraction.Logic
     {
         public Transform DetectableTransform => Container.GameObject.transform;
 
-        public InteractionDefinitionSO InteractionDefinition { get; }
+        public InteractionDefinitionSO InteractionDefinition { get; private set; }
         public string InteractableName => GetInteractableName();
         /// <summary>
         /// Only one pick may run at a time; selection stays off until the current picking
@@ -114,12 +114,12 @@ namespace ElleLia.VF.Extraction.Logic
         public void Load(ILoadRegisterController p_register)
         {
             _amount = p_register.GetValue<int>(0);
-            // These assign the ElementID on the shared scheme and definition objects rather than
-            // replacing them, so the loaded IDs are written into those objects.
-            _itemScheme.ElementID = p_register.GetValue<UintID>(1);
+            // The scheme and definition are looked up by their saved IDs; the shared objects are
+            // not changed.
+            _itemScheme = Container.Scene.Project.Databases.GetElement<ItemsDatabaseSO>().GetElementByID(p_register.GetValue<UintID>(1));
             ForceDestroyAfterPickup = p_register.GetValue<bool>(2);
             BlockInteraction = p_register.GetValue<bool>(3);
-            InteractionDefinition.ElementID = p_register.GetValue<UintID>(4);
+            InteractionDefinition = Container.Scene.Project.Databases.GetElement<InteractionsDatabaseSO>().GetElementByID(p_register.GetValue<UintID>(4));
         }
 
         /// <summary>
